@@ -1,0 +1,76 @@
+using UnityEngine;
+
+/// <summary>
+/// Rocks the camera back and forth Number_Of_Shake times, then returns it to zero angle and
+/// disables itself.
+/// </summary>
+public class Camera_Shake : MonoBehaviour {
+
+	public float Angle;
+	public int Rotate_Dir;
+	public int Degree;
+	public int Number_Of_Shake;
+	public int Counter;
+	public float Speed;
+	public bool Play_TimeOut_Sound;
+	// Use this for initialization
+	void Start ()
+	{
+		Angle=0.0f;
+		Rotate_Dir=1;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if(Time.timeScale!=0.0f)
+		{
+			// After the last swing, rotate back until Angle reaches exactly zero; Angle must step
+			// onto 0 by Speed or this never ends.
+			if(Counter==Number_Of_Shake)
+			{
+				if(Angle<0)
+				{
+					transform.Rotate(Vector3.forward,2.0f*-1.0f*Time.deltaTime*100.0f);
+					Angle=Angle+Speed;
+				}
+				else if(Angle==0)
+				{
+					GameObject.Find("Gui_Camera").GetComponent<Gui_Texture_Pos_Scale>().enabled=false;
+					enabled=false;
+				}
+			}
+			else
+			{
+				// The timeout sound plays once when six or fewer swings remain.
+				if(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera_Shake>().Number_Of_Shake - GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera_Shake>().Counter<=6)
+				{
+					if(Play_TimeOut_Sound==true)
+					{
+						Instantiate(GameObject.FindGameObjectWithTag("GameController").GetComponent<Game_Controller>().TimeOut_Sound);
+						Play_TimeOut_Sound=false;
+					}
+				}
+				if(Angle<Degree&&Rotate_Dir==1)
+				{
+					Angle=Angle+Speed;
+				}
+				else if(Angle>(-1)*Degree&&Rotate_Dir==-1)
+				{
+					Angle=Angle-Speed;
+				}
+				else if(Angle==Degree)
+				{
+					Rotate_Dir=-1;
+				}
+				else if(Angle==(-1)*Degree)
+				{
+					Rotate_Dir=1;
+					// One full swing counts only on reaching the negative extreme.
+					Counter=Counter+1;
+				}
+				transform.Rotate(Vector3.forward,-2*Rotate_Dir*Time.deltaTime*100.0f);
+			}
+		}
+	}
+}
