@@ -191,7 +191,7 @@ public static class In_Game_Bosses {
 	static GameObject Gift_Plan () {
 		GameObject Plan = Kit.Prefab("Gift_Plan");
 		Gift_Plan Script = Plan.AddComponent<Gift_Plan>();
-		Script.Rate = 0.1f;
+		Script.Rate = 0.15f;
 		Script.Source = Child(Plan, "Source", new Vector3(0, 0, 20), Quaternion.identity);
 		Script.Gift_1 = Gift(1);
 		Script.Gift_2 = Gift(2);
@@ -206,7 +206,7 @@ public static class In_Game_Bosses {
 		GameObject Gift = Kit.Prefab("Gift_" + Number, "Gift");
 		Gift.AddComponent<Rigidbody>();
 		Gift.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 1.5f);
-		Gift.AddComponent<Enemy_Health>().Health = 1 + Number % 2;
+		Gift.AddComponent<Enemy_Health>().Health = 1;
 		Gift.AddComponent<Gift_Fall_Down>().Speed = 10f + Number;
 		Gift.AddComponent<Gift_Random_Angle>();
 		Gift_Random_Scale Scale = Gift.AddComponent<Gift_Random_Scale>();
@@ -217,7 +217,8 @@ public static class In_Game_Bosses {
 	}
 
 	/// <summary>
-	/// The three skies (all named Sky) and Sky_Blur, which swaps one for another; returns sky 1.
+	/// The three skies (all named Sky, each told apart by its mesh child Sky_1..3) and Sky_Blur,
+	/// which swaps one for another; returns sky 1.
 	/// </summary>
 	static GameObject Skies () {
 		GameObject Rocket_On = Kit.Sound_Prefab("Rocket_On_Sound", 2f);
@@ -239,6 +240,7 @@ public static class In_Game_Bosses {
 			Rotate.Rocket_On_Sound = Rocket_On;
 			Rotate.Speed = 1f;
 			Sky[i].AddComponent<Sky_Play_Sound_Rocket_Off>().Rocket_Off_Sound = Rocket_Off;
+			Kit.Object("Sky_" + (i + 1), null, Sky[i]).AddComponent<MeshRenderer>();
 		}
 		Blur_Script.Sky_1 = Sky[0];
 		Blur_Script.Sky_2 = Sky[1];

@@ -33,14 +33,14 @@ public static class In_Game_Plans {
 		Controller.Plan_4 = Plan_D();
 		Controller.Plan_5 = Plan_E();
 		Controller.Plan_6 = Plan_F();
-		Controller.Plan_7 = Rock_Plan<Plan_G>("Plan_G", 10f, 150f, 0.4f);
-		Controller.Plan_8 = Rock_Plan<Plan_H>("Plan_H", -10f, 210f, 0.4f);
-		Controller.Plan_9 = Rock_Plan<Plan_I>("Plan_I", 0f, 180f, 0.6f);
-		Controller.Plan_10 = Ufo_Plan<Plan_J>("Plan_J", Side_X, 4f, 270f, Quaternion.Euler(0, 180, 0));
+		Controller.Plan_7 = Plan_G();
+		Controller.Plan_8 = Plan_H();
+		Controller.Plan_9 = Plan_I();
+		Controller.Plan_10 = Plan_J();
 		Controller.Plan_11 = Plan_K();
 		Controller.Plan_12 = Plan_L();
 		Controller.Plan_13 = Plan_M();
-		Controller.Plan_14 = Ufo_Plan<Plan_N>("Plan_N", -Side_X, 0f, 90f, Quaternion.identity);
+		Controller.Plan_14 = Plan_N();
 		Controller.Plan_15 = Plan_O();
 		Controller.Plan_16 = Plan_P();
 	}
@@ -211,6 +211,9 @@ public static class In_Game_Plans {
 		return Plan;
 	}
 
+	/// <summary>
+	/// Flies at 15 units a second; past ±Target it turns on half circles of radius 5.
+	/// </summary>
 	static GameObject Queue_Rabbit (string Name, int Direction, float Target) {
 		GameObject Made = Rabbit(Name);
 		Move_And_Rotate Mover = Made.AddComponent<Move_And_Rotate>();
@@ -238,6 +241,9 @@ public static class In_Game_Plans {
 		return Plan;
 	}
 
+	/// <summary>
+	/// Flies at 15 units a second, turning all the time on a circle of the given radius.
+	/// </summary>
 	static GameObject Circle_Rabbit (string Name, float Radius) {
 		GameObject Made = Rabbit(Name);
 		Three_Ring_Move_And_Rotate Mover = Made.AddComponent<Three_Ring_Move_And_Rotate>();
@@ -284,28 +290,48 @@ public static class In_Game_Plans {
 	// ---------------------------------------------------------------- rocks and ufos
 
 	/// <summary>
-	/// Rocks of two kinds from a line at Top_Z, flying along the heading; their size sets their
-	/// hit points.
+	/// Rocks of two kinds stream down and to the right; their size sets their hit points.
 	/// </summary>
-	static GameObject Rock_Plan<T> (string Name, float Source_X, float Heading_Degrees, float Rate) where T : MonoBehaviour {
-		GameObject Plan = Kit.Prefab(Name);
-		T Script = Plan.AddComponent<T>();
-		Transform From = Source(Plan, "Source", new Vector3(Source_X, 0, Top_Z), Heading(Heading_Degrees));
-		GameObject Rock_1 = Rock("Rock_1", 11f, 0f);
-		GameObject Rock_2 = Rock("Rock_2", 8f, 4f);
-		Plan_G G = Script as Plan_G;
-		Plan_H H = Script as Plan_H;
-		Plan_I I = Script as Plan_I;
-		if (G != null) {
-			G.Rate = Rate; G.Source = From; G.Rock_1 = Rock_1; G.Rock_2 = Rock_2;
-		} else if (H != null) {
-			H.Rate = Rate; H.Source = From; H.Rock_1 = Rock_1; H.Rock_2 = Rock_2;
-		} else if (I != null) {
-			I.Rate = Rate; I.Source = From; I.Rock_1 = Rock_1; I.Rock_2 = Rock_2;
-		}
+	static GameObject Plan_G () {
+		GameObject Plan = Kit.Prefab("Plan_G");
+		Plan_G Script = Plan.AddComponent<Plan_G>();
+		Script.Rate = 0.4f;
+		Script.Source = Source(Plan, "Source", new Vector3(10, 0, Top_Z), Heading(150));
+		Script.Rock_1 = Rock("Rock_1", 11f, 0f);
+		Script.Rock_2 = Rock("Rock_2", 8f, 4f);
 		return Plan;
 	}
 
+	/// <summary>
+	/// The mirror of Plan_G: rocks stream down and to the left.
+	/// </summary>
+	static GameObject Plan_H () {
+		GameObject Plan = Kit.Prefab("Plan_H");
+		Plan_H Script = Plan.AddComponent<Plan_H>();
+		Script.Rate = 0.4f;
+		Script.Source = Source(Plan, "Source", new Vector3(-10, 0, Top_Z), Heading(210));
+		Script.Rock_1 = Rock("Rock_1", 11f, 0f);
+		Script.Rock_2 = Rock("Rock_2", 8f, 4f);
+		return Plan;
+	}
+
+	/// <summary>
+	/// Rocks fall straight at the rocket, spread apart, at random gaps.
+	/// </summary>
+	static GameObject Plan_I () {
+		GameObject Plan = Kit.Prefab("Plan_I");
+		Plan_I Script = Plan.AddComponent<Plan_I>();
+		Script.Rate = 0.6f;
+		Script.Source = Source(Plan, "Source", new Vector3(0, 0, Top_Z), Heading(180));
+		Script.Rock_1 = Rock("Rock_1", 11f, 0f);
+		Script.Rock_2 = Rock("Rock_2", 8f, 4f);
+		return Plan;
+	}
+
+	/// <summary>
+	/// A rock flying along its up axis (its source's heading, turned by Angle), spinning about it.
+	/// The rock plans share the two kinds.
+	/// </summary>
 	static GameObject Rock (string Name, float Units_Per_Second, float Angle) {
 		GameObject Made = Kit.Find_Prefab(Name);
 		if (Made != null) {
@@ -324,32 +350,43 @@ public static class In_Game_Plans {
 	}
 
 	/// <summary>
-	/// UFOs cross the field sideways above the rocket, firing Enemy_Bullet down at it.
-	/// Ufo_Rotation turns the UFO's -x toward Heading_Degrees; Gun_Rotation (the UFO's Source)
-	/// makes the gun's forward point toward the rocket once the UFO is turned.
+	/// UFOs cross the field from right to left above the rocket, firing down at it.
 	/// </summary>
-	static GameObject Ufo_Plan<T> (string Name, float Source_X, float Source_Z, float Heading_Degrees, Quaternion Gun_Rotation) where T : MonoBehaviour {
-		GameObject Plan = Kit.Prefab(Name);
-		T Script = Plan.AddComponent<T>();
-		Quaternion Ufo_Rotation = Quaternion.Euler(0, Heading_Degrees + 90f, 0);
-		Transform From = Source(Plan, "Source", new Vector3(Source_X, 0, Source_Z), Ufo_Rotation);
+	static GameObject Plan_J () {
+		GameObject Plan = Kit.Prefab("Plan_J");
+		Plan_J Script = Plan.AddComponent<Plan_J>();
+		Script.Rate = 3f;
+		Script.Source = Source(Plan, "Source", new Vector3(Side_X, 0, 4), Quaternion.identity);
+		Script.Ufo = Ufo("Ufo_Plan_J", Quaternion.Euler(0, 180, 0));
+		return Plan;
+	}
 
-		GameObject Ufo = Kit.Prefab("Ufo_" + Name, "Ufo");
-		Body(Ufo, 1.2f, 4);
-		Ufo.AddComponent<Ufo_Move_To_Left>().Speed = Divisor(7f);
-		Enemy_Bullet_Down Gun = Ufo.AddComponent<Enemy_Bullet_Down>();
+	/// <summary>
+	/// The second UFO wave: from left to right, lower down.
+	/// </summary>
+	static GameObject Plan_N () {
+		GameObject Plan = Kit.Prefab("Plan_N");
+		Plan_N Script = Plan.AddComponent<Plan_N>();
+		Script.Rate = 3f;
+		// Turned half round, so that the UFO's -x, the way Ufo_Move_To_Left goes, is +x.
+		Script.Source = Source(Plan, "Source", new Vector3(-Side_X, 0, 0), Quaternion.Euler(0, 180, 0));
+		Script.Ufo = Ufo("Ufo_Plan_N", Quaternion.identity);
+		return Plan;
+	}
+
+	/// <summary>
+	/// A UFO firing Enemy_Bullet along its gun's forward axis, which Gun_Rotation turns toward the
+	/// rocket once the UFO has its plan's rotation.
+	/// </summary>
+	static GameObject Ufo (string Name, Quaternion Gun_Rotation) {
+		GameObject Made = Kit.Prefab(Name, "Ufo");
+		Body(Made, 1.2f, 4);
+		Made.AddComponent<Ufo_Move_To_Left>().Speed = Divisor(7f);
+		Enemy_Bullet_Down Gun = Made.AddComponent<Enemy_Bullet_Down>();
 		Gun.Rate = 1.2f;
 		Gun.Bullet = Kit.Find_Prefab("Enemy_Bullet") ?? Enemy_Bullet();
-		Gun.Source = Source(Ufo, "Bullet_Source", Vector3.zero, Gun_Rotation);
-
-		Plan_J J = Script as Plan_J;
-		Plan_N N = Script as Plan_N;
-		if (J != null) {
-			J.Rate = 3f; J.Source = From; J.Ufo = Ufo;
-		} else if (N != null) {
-			N.Rate = 3f; N.Source = From; N.Ufo = Ufo;
-		}
-		return Plan;
+		Gun.Source = Source(Made, "Bullet_Source", Vector3.zero, Gun_Rotation);
+		return Made;
 	}
 
 	/// <summary>

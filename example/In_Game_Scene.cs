@@ -70,7 +70,7 @@ public static class In_Game_Scene {
 		Camera.transform.rotation = Quaternion.Euler(90, 0, 0);
 		Camera_Shake Shake = Camera.AddComponent<Camera_Shake>();
 		// Whole steps of 1 land exactly on ±1 and 0; one shake takes 6 frames, so the camera
-		// pickup's 100 shakes last ten seconds and a hit's 6 a tenth of that.
+		// pickup's 100 shakes last ten seconds and a hit's 6 shakes 0.6 s.
 		Shake.Degree = 1;
 		Shake.Speed = 1f;
 		Shake.enabled = false;
@@ -94,7 +94,7 @@ public static class In_Game_Scene {
 		Kit.Sound(Kit.Object("Confused_Shape"), "Confused_Shape", 2f, true);
 
 		Pause_And_Help();
-		Kit.Fade("Gui_Fade_Game_Over", 0, 0, 1366, 597, -2, 0.02f, 0f, 1f, true, false, false);
+		Kit.Fade("Gui_Fade_Game_Over", 0, 0, 1366, 597, -2, 0.005f, 0f, 1f, true, false, false);
 
 		Wall("Boundary_Left", new Vector3(-Wall_X, 0, 5), new Vector3(2, 20, 80));
 		Wall("Boundary_Right", new Vector3(Wall_X, 0, 5), new Vector3(2, 20, 80));
@@ -215,7 +215,7 @@ public static class In_Game_Scene {
 		Effect("Ufo_Hit", 0.5f, 0.3f);
 		Effect("Bubble_Hit", 0.5f, 0.3f);
 		Effect("Bomb_Explosion", 2f, 2f);
-		GameObject Rabbit_Hit_Sound = Effect("Rabbit_Hit_Sound", 1f, 0.5f);
+		GameObject Rabbit_Hit_Sound = Effect("Rabbit_Hit_Sound", 1f, 0f);
 		Rabbit_Hit_Sound.AddComponent<Hit_Rabbit_Sound>();
 		Random_Clips(Rabbit_Hit_Sound);
 		Random_Clips(Kit.Find_Prefab("Rock_Explosion"));

@@ -50,7 +50,7 @@ public class Game_Over_Tests {
 	static void End_Game (Play P, double Score, bool Giant_Killer = false, float Seconds = 0) {
 		Game_Controller Controller = Start_Game(P);
 		Controller.Lives = 1000000;
-		Until(P, () => Time.timeSinceLevelLoad >= Seconds, 60 * (int)Seconds + 60);
+		P.Run("frames " + Math.Max(0, (int)Math.Ceiling((Seconds - Time.timeSinceLevelLoad) * 60)));
 		Controller.Score = Score;
 		Controller.Is_Giant_Killer = Giant_Killer;
 		Controller.Lives = 1;
@@ -97,22 +97,25 @@ public class Game_Over_Tests {
 			}, 120);
 			P.Run("frames 1");
 			List<string> Screen = P.Screen();
-			Assert.True(GameObject.Find("No_Lives_Sound(Clone)"));
 			Assert.DoesNotContain(Screen, Line => Line.StartsWith("draw Gui_Button_Pause ") || Line.StartsWith("draw Gui_Button_Bomb "));
 
 			AudioSource Music = GameObject.Find("Music_Player").GetComponent<AudioSource>();
 			float Fade = 0, Volume = 1;
+			bool No_Lives_Played = false;
 			Until(P, () => {
 				if (Engine.Level_Name != "In_Game") {
 					return true;
 				}
+				GameObject No_Lives = GameObject.Find("No_Lives_Sound(Clone)");
+				No_Lives_Played |= No_Lives && No_Lives.GetComponent<AudioSource>().isPlaying;
 				Fade = Engine.Draws.Where(Draw => Draw.Texture == "Gui_Fade_Game_Over").Select(Draw => Draw.Alpha).DefaultIfEmpty(0).Max();
 				Volume = Music.volume;
 				return false;
 			}, 600);
+			Assert.True(No_Lives_Played);
 			Assert.Equal("Check_Profile_GameOver", Engine.Level_Name);
 			Assert.True(Fade >= 1, "fade " + Fade);
-			Assert.True(Volume <= 0.8f, "music " + Volume);
+			Assert.True(Volume <= 0.01f, "music " + Volume);
 
 			int From = P.Output.Count;
 			P.Run("frames 30");
@@ -157,6 +160,7 @@ public class Game_Over_Tests {
 	public void Back_Returns_To_The_Menu_At_Normal_Speed () {
 		using (var P = new Play()) {
 			End_Game(P, 10);
+			// Whatever speed the game was left at, the menu runs at normal speed.
 			Time.timeScale = 0.5f;
 			Tap(P, "Gui_Button_Back_To_Menu");
 			Until(P, () => Engine.Level_Name == "Main_Menu", 120);

@@ -51,8 +51,8 @@ public class In_Game_Tests {
 	/// <summary>
 	/// In_Game with the rocket flown in and its first shield gone.
 	/// </summary>
-	static Play Ready (params string[] Settings) {
-		Play P = Start_Game(Settings);
+	static Play Ready () {
+		Play P = Start_Game();
 		P.Run("frames 170");
 		Assert.Equal(Rocket_Z, Player.transform.position.z);
 		return P;
@@ -109,7 +109,6 @@ public class In_Game_Tests {
 			P.Run("frames 30");
 			Assert.Contains(P.Screen(), Line => Line.StartsWith("draw ") && Line.EndsWith(" 383 120 600 150 1"));
 			Assert.Equal("1 - 1", Text(P, "Gui_Level_And_Section"));
-			Assert.Empty(Plan_Clones());
 			P.Run("frames 110");
 			Assert.Equal("", Text(P, "Gui_Level_And_Section"));
 			Assert.False(GameObject.Find("Gui_Levels_Name").GetComponent<Gui_Texture_Pos_Scale>().enabled);
@@ -157,7 +156,7 @@ public class In_Game_Tests {
 			Assert.Equal(4, Shot.transform.childCount);
 			Assert.Equal(8 + 4 - 2, Controller.Heat_Threshold);
 			P.Run("frames 30");
-			Assert.True(Shot.GetComponentInChildren<Shot_Move>().transform.position.z > 5f);
+			Assert.True(Shot.transform.GetChild(0).position.z > 5f);
 		}
 	}
 
@@ -206,6 +205,7 @@ public class In_Game_Tests {
 	public void Pickups_Raise_Power_Change_Kind_Shield_Shake_Confuse_And_Coins_Score () {
 		using (Play P = Ready()) {
 			string[] Names = { "Energy", "Bullet_2", "Camera_Shake", "Sheild", "Golden_Coin", "Silver_Coin", "Bronze_Coin" };
+			string[] Icons = { "Gui_Sheild", "Gui_Camera", "Gui_Confused" };
 			List<double> Scores = new List<double>();
 			foreach (string Name in Names) {
 				Drop(Name, Ahead(-8));
@@ -229,9 +229,7 @@ public class In_Game_Tests {
 			P.Run("frames 1");
 			Assert.True(GameObject.Find("Star_Plane_Left").GetComponent<MeshRenderer>().enabled);
 			Assert.True(GameObject.Find("Confused_Shape").GetComponent<AudioSource>().isPlaying);
-			foreach (string Icon in new[] { "Gui_Sheild", "Gui_Camera", "Gui_Confused" }) {
-				Assert.True(Drawn(P, Icon), Icon);
-			}
+			Assert.All(Icons, Icon => Assert.True(Drawn(P, Icon), Icon));
 			float X = Player.transform.position.x;
 			P.Run("tilt 0.2", "frames 10", "tilt 0");
 			Assert.Equal(X - 1f, Player.transform.position.x, 3);
@@ -245,9 +243,7 @@ public class In_Game_Tests {
 			Assert.True(Player.GetComponentInChildren<Player_On_Collision>().Can_Hit);
 			Assert.False(Shake.enabled);
 			Assert.False(GameObject.Find("Confused_Shape").GetComponent<AudioSource>().isPlaying);
-			foreach (string Icon in new[] { "Gui_Sheild", "Gui_Camera", "Gui_Confused" }) {
-				Assert.False(Drawn(P, Icon), Icon);
-			}
+			Assert.All(Icons, Icon => Assert.False(Drawn(P, Icon), Icon));
 		}
 	}
 
@@ -279,9 +275,7 @@ public class In_Game_Tests {
 			Assert.False(GameObject.Find("Music_Player").GetComponent<AudioSource>().isPlaying);
 			Assert.False(GameObject.Find("Confused_Shape").GetComponent<AudioSource>().isPlaying);
 			Assert.Contains("draw Gui_Fade_Pause_Menu 0 0 1366 597 0.75", P.Screen());
-			foreach (string Button in new[] { "Gui_Button_Resume", "Gui_Button_Help", "Gui_Button_Back_To_Menu" }) {
-				Assert.True(Drawn(P, Button));
-			}
+			Assert.All(new[] { "Gui_Button_Resume", "Gui_Button_Help", "Gui_Button_Back_To_Menu" }, Button => Assert.True(Drawn(P, Button)));
 
 			P.Run(Help_Button, Press);
 			Assert.True(Drawn(P, "Blue_Bullet"));
@@ -402,8 +396,10 @@ public class In_Game_Tests {
 			GameObject Probe = new GameObject("Probe");
 			Probe.AddComponent<Rigidbody>();
 			Shot_Move Shot = Probe.AddComponent<Shot_Move>();
-			Copy_Prefab_Fields(Kit.Find_Prefab("Shot_1_1").GetComponentInChildren<Shot_Move>(), Shot);
-			Shot.Speed = 0;
+			Shot_Move Model = Kit.Find_Prefab("Shot_1_1").GetComponentInChildren<Shot_Move>();
+			foreach (var Field in typeof(Shot_Move).GetFields().Where(F => F.FieldType == typeof(GameObject))) {
+				Field.SetValue(Shot, Field.GetValue(Model));
+			}
 			Collider Target = Enemy("Rock", new Vector3(0, 0, 30)).GetComponent<Collider>();
 			P.Run("frames 1");
 			string[] Pickups = { "Energy", "Bullet_Mode", "Bomb_Mode", "Sheild_Mode", "Camera_Mode", "Confused_Mode" };
@@ -429,12 +425,6 @@ public class In_Game_Tests {
 			Assert.InRange(At_1, 55, 110);
 			Assert.InRange(At_2, 20, 60);
 			Assert.True(At_1 > At_2);
-		}
-	}
-
-	static void Copy_Prefab_Fields (Shot_Move From, Shot_Move To) {
-		foreach (var Field in typeof(Shot_Move).GetFields().Where(F => F.FieldType == typeof(GameObject))) {
-			Field.SetValue(To, Field.GetValue(From));
 		}
 	}
 

@@ -54,8 +54,12 @@ public class Menu_Tests {
 		return Draws(P).Where(D => D[1] == X.ToString() && D[2] == Y.ToString()).Select(D => D[0]).ToList();
 	}
 
+	static float Number (string Word) {
+		return float.Parse(Word, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
 	static float Alpha (Play P, string Texture) {
-		return float.Parse(Draws(P).Last(D => D[0] == Texture)[5], System.Globalization.CultureInfo.InvariantCulture);
+		return Number(Draws(P).Last(D => D[0] == Texture)[5]);
 	}
 
 	static bool Shown (Play P, string Texture) {
@@ -82,6 +86,7 @@ public class Menu_Tests {
 				Assert.Equal(1f, Alpha(P, Button));
 			}
 			Assert.False(Shown(P, "Gui_CALDADOR_Logo"));
+			Assert.DoesNotContain(P.Output, Line => Line.StartsWith("error"));
 		}
 	}
 
@@ -94,7 +99,7 @@ public class Menu_Tests {
 			Assert.Contains("LoadLevel Loading", P.Run("frames 60"));
 			P.Run("frames 100");
 			Assert.True(Shown(P, "Empty_Tex"));
-			Assert.InRange(Draws(P).Where(D => D[0] == "Full_Tex").Select(D => float.Parse(D[3])).Single(), 100f, 700f);
+			Assert.InRange(Draws(P).Where(D => D[0] == "Full_Tex").Select(D => Number(D[3])).Single(), 100f, 700f);
 			List<string> Later = P.Run("frames 200");
 			Assert.Contains(Later, Line => Line.Contains("LoadLevel In_Game"));
 		}
@@ -117,12 +122,13 @@ public class Menu_Tests {
 			Assert.Equal(new[] { "Credits_Prat1" }, At(P, 333, 597));
 			P.Run("frames 300");
 			Assert.Empty(At(P, 333, 597));
-			Assert.Contains(Draws(P), D => D[0] == "Credits_Prat1" && float.Parse(D[2]) < 597);
+			Assert.Contains(Draws(P), D => D[0] == "Credits_Prat1" && Number(D[2]) < 597);
 			Assert.Contains("LoadLevel Main_Menu", P.Run("frames 3700"));
 			Assert.Single(Object.FindObjectsOfType(typeof(File_Read)));
 			Assert.Equal(1f, Alpha(P, "Gui_Button_Play"));
 			Assert.Contains("LoadLevel About", P.Run("frames 30", About_Button, "frames 90"));
 			Assert.Contains("LoadLevel Main_Menu", P.Run("frames 30", Page_Back, "frames 30"));
+			Assert.DoesNotContain(P.Output, Line => Line.StartsWith("error"));
 		}
 	}
 
@@ -162,7 +168,7 @@ public class Menu_Tests {
 			Assert.Equal(new[] { "Low" }, At(P, 733, 260));
 			Assert.Equal(new[] { "Title_Per" }, At(P, 483, 15));
 			P.Run(Settings_Confirm, "frames 30");
-			Assert.Equal("Persian\nLow\n", P.File_Text("Settings.RBO"));
+			Assert.Equal(new[] { "Persian", "Low" }, File.ReadAllLines(Path.Combine(P.Data_Path, "Settings.RBO")));
 			Assert.True(Shown(P, "Gui_Button_Play"));
 		}
 	}

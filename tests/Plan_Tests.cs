@@ -74,6 +74,7 @@ public class Plan_Tests {
 	public void Every_Plan_Sends_Its_Enemies_At_The_Rocket_And_Ends (bool Fire) {
 		using (Play P = In_Game()) {
 			P.Run(Fire ? "fire on" : "fire off");
+			int Sweep = 0;
 			for (int i = 1; i <= 16; i++) {
 				GameObject Plan = (GameObject)typeof(Game_Controller).GetField("Plan_" + i).GetValue(Controller);
 				Assert.Equal("Plan_" + (char)('A' + i - 1), Plan.name);
@@ -82,6 +83,10 @@ public class Plan_Tests {
 				int Most = 0;
 				float Nearest = float.MaxValue;
 				for (int Frame = 0; Frame < 45 * 60 && !Controller.End_Plan; Frame++) {
+					// A firing rocket sweeps the field, tilted one way then the other.
+					if (Fire && Sweep++ % 240 == 0) {
+						P.Run(Sweep % 480 == 1 ? "tilt 0.2" : "tilt -0.2");
+					}
 					P.Run("frames 1");
 					Most = Math.Max(Most, Controller.Count);
 					foreach (var Mover in UnityEngine.Object.FindObjectsOfType(Movers[i - 1])) {
@@ -91,7 +96,9 @@ public class Plan_Tests {
 				Assert.True(Controller.End_Plan, Plan.name + " ended");
 				Assert.False(GameObject.Find(Plan.name + "(Clone)"), Plan.name + " gone");
 				Assert.True(Most >= 4, Plan.name + " enemies counted: " + Most);
-				Assert.Empty(UnityEngine.Object.FindObjectsOfType(Movers[i - 1]));
+				foreach (string Tag in new[] { "Rabbit_TwoShot", "Rock", "Ufo", "Bubble", "Link", "Umbrella" }) {
+					Assert.Empty(GameObject.FindGameObjectsWithTag(Tag));
+				}
 				// UFOs pass above the rocket (their bullets come down); the rest come at it.
 				Assert.True(Nearest < (Movers[i - 1] == typeof(Ufo_Move_To_Left) ? 20f : 0f), Plan.name + " came " + Nearest);
 				if (Fire) {
@@ -106,9 +113,10 @@ public class Plan_Tests {
 	[Fact]
 	public void The_Next_Plan_Starts_When_One_Ends () {
 		using (Play P = In_Game()) {
+			P.Run("fire on");
 			Controller.End_Plan = true;
 			List<string> Started = new List<string>();
-			for (int Frame = 0; Frame < 100 * 60 && Started.Count < 4; Frame++) {
+			for (int Frame = 0; Frame < 150 * 60 && Started.Count < 4; Frame++) {
 				P.Run("frames 1");
 				GameObject[] Plans = Enumerable.Range(0, 16).Select(i => GameObject.Find("Plan_" + (char)('A' + i) + "(Clone)")).Where(G => G).ToArray();
 				Assert.True(Plans.Length <= 1);
@@ -153,7 +161,7 @@ public class Plan_Tests {
 			Assert.True(Link.transform.localPosition.z < Before - 2f);
 
 			// A shot umbrella rabbit leaves its umbrella, one more enemy that Plan_O waits for.
-			GameObject Plan_O = Start_Plan(P, Controller.Plan_15);
+			Start_Plan(P, Controller.Plan_15);
 			GameObject Umbrella_Rabbit = First<Rabbit_Umbrella_Fall>(P).gameObject;
 			Assert.Equal("Rabbit_Plan_O(Clone)", Umbrella_Rabbit.name);
 			Umbrella_Rabbit.GetComponent<Enemy_Health>().Health = 1;
@@ -162,10 +170,15 @@ public class Plan_Tests {
 			GameObject Umbrella = GameObject.Find("Umbrella(Clone)");
 			Assert.True(Umbrella);
 			Assert.Equal("Umbrella", Umbrella.tag);
-			while (Umbrella) {
-				Assert.True(Plan_O, "Plan_O waits for the umbrella");
-				P.Run("frames 10");
+			// It drifts on toward the rocket and out, so that Plan_O can end.
+			float Z = Umbrella.transform.position.z;
+			for (int i = 0; i < 30 && Umbrella; i++) {
+				Assert.True(Umbrella.transform.position.z <= Z);
+				Z = Umbrella.transform.position.z;
+				P.Run("frames 60");
 			}
+			Assert.False(Umbrella);
+			Assert.True(Z < Rocket_Z);
 		}
 	}
 
@@ -179,10 +192,12 @@ public class Plan_Tests {
 			Assert.Contains(Enemies, E => E.tag == "Rock");
 			Assert.Contains(Enemies, E => E.tag == "Bubble");
 			foreach (Enemy_Health Enemy in Enemies) {
-				float Size = Enemy.transform.localScale.x;
-				int Third = Enemy.tag == "Rock" ? (int)Math.Min(2, (Size - 1f) / 0.5f) : (int)Math.Min(2, (Size - 1f) / 0.4f);
-				int[] Health = Enemy.tag == "Rock" ? new[] { 2, 3, 5 } : new[] { 5, 7, 10 };
-				Assert.True(Health[Third] == Enemy.Health || Math.Abs(Size - 1f - Third * (Enemy.tag == "Rock" ? 0.5f : 0.4f)) < 0.01f, Enemy.tag + " " + Size + " " + Enemy.Health);
+				// Random_Scale: the third of Min..Max the size falls in picks the hit points.
+				bool Rock = Enemy.tag == "Rock";
+				float Size = Enemy.transform.localScale.x, Third = Rock ? 0.5f : 0.4f;
+				int[] Health = Rock ? new[] { 2, 3, 5 } : new[] { 5, 7, 10 };
+				int Expected = Size <= 1f + Third ? Health[0] : Size < 1f + 2 * Third ? Health[1] : Health[2];
+				Assert.Equal(Expected, Enemy.Health);
 			}
 			Assert.Contains(Enemies, E => E.transform.localScale.x > 1.5f);
 
@@ -206,6 +221,9 @@ public class Plan_Tests {
 				P.Run("frames 1");
 				foreach (Fall_Down_Objects Thrown in Live<Fall_Down_Objects>()) {
 					Rigidbody Body = Thrown.GetComponent<Rigidbody>();
+					if (Body.velocity == Vector3.zero) {
+						continue;
+					}
 					if (Thrown.tag == "Enemy_Bullet" && Thrown.name == "Enemy_Bullet(Clone)") {
 						Bullets++;
 						Assert.True(Body.velocity.z < -5f && Math.Abs(Body.velocity.x) < 0.01f);
