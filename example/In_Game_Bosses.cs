@@ -8,7 +8,7 @@ public static class In_Game_Bosses {
 
 	/// <summary>
 	/// Hit points of each boss (of the three laser guns together): its bar starts half full, as the
-	/// bars show 200 as empty, and holding fire on it takes about forty seconds.
+	/// bars show 200 as empty, and holding fire on it takes about seven seconds.
 	/// </summary>
 	public const int Boss_Health = 100;
 

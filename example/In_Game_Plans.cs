@@ -84,7 +84,7 @@ public static class In_Game_Plans {
 	/// </summary>
 	static GameObject Rabbit (string Name) {
 		GameObject Made = Kit.Prefab(Name, "Rabbit_TwoShot");
-		Body(Made, 0.8f, 2);
+		Body(Made, 0.5f, 2);
 		return Made;
 	}
 
@@ -93,7 +93,7 @@ public static class In_Game_Plans {
 	/// </summary>
 	static GameObject Rabbit_Child (GameObject Parent, string Name, Vector3 Position) {
 		GameObject Made = Kit.Object(Name, "Rabbit_TwoShot", Parent, Position);
-		Body(Made, 0.8f, 2);
+		Body(Made, 0.5f, 2);
 		return Made;
 	}
 
@@ -195,8 +195,8 @@ public static class In_Game_Plans {
 	}
 
 	/// <summary>
-	/// Queues that come in from the sides and zigzag down between x = ±6 on half circles of
-	/// radius 5, leaving through the bottom wall; two to four queues, sides alternating.
+	/// Queues that come in from the sides and zigzag down between x = ±3 on half circles of
+	/// radius 9, leaving through the bottom wall; two to four queues, sides alternating.
 	/// </summary>
 	static GameObject Plan_C () {
 		GameObject Plan = Kit.Prefab("Plan_C");
@@ -204,23 +204,25 @@ public static class In_Game_Plans {
 		Script.Quantity = 6;
 		Script.Rate = 0.35f;
 		Script.Delay_Next_Queue = 1.5f;
-		Script.Rabbit_Left = Queue_Rabbit("Rabbit_Plan_C_Left", 1, 6f);
-		Script.Rabbit_Right = Queue_Rabbit("Rabbit_Plan_C_Right", 2, -6f);
+		Script.Rabbit_Left = Queue_Rabbit("Rabbit_Plan_C_Left", 1, 3f);
+		Script.Rabbit_Right = Queue_Rabbit("Rabbit_Plan_C_Right", 2, -3f);
 		Script.Source_Left = Source(Plan, "Source_Left", new Vector3(-Side_X, 0, 14), Heading(90, true));
 		Script.Source_Right = Source(Plan, "Source_Right", new Vector3(Side_X, 0, 14), Heading(270, true));
 		return Plan;
 	}
 
 	/// <summary>
-	/// Flies at 15 units a second; past ±Target it turns on half circles of radius 5.
+	/// Flies at 25 units a second; past ±Target it turns on half circles of radius 9, so that it
+	/// crosses the field twice above the rocket (where a firing rocket can cut the queue down) and
+	/// passes the rocket's line on its second turn, near x = ±12.
 	/// </summary>
 	static GameObject Queue_Rabbit (string Name, int Direction, float Target) {
 		GameObject Made = Rabbit(Name);
 		Move_And_Rotate Mover = Made.AddComponent<Move_And_Rotate>();
 		Mover.Direction = Direction;
 		Mover.Target = Target;
-		Mover.Speed = Divisor(15f);
-		Mover.Rotate_Factor = Turn_Factor(15f, 5f);
+		Mover.Speed = Divisor(25f);
+		Mover.Rotate_Factor = Turn_Factor(25f, 9f);
 		return Made;
 	}
 
@@ -380,10 +382,10 @@ public static class In_Game_Plans {
 	/// </summary>
 	static GameObject Ufo (string Name, Quaternion Gun_Rotation) {
 		GameObject Made = Kit.Prefab(Name, "Ufo");
-		Body(Made, 1.2f, 4);
+		Body(Made, 1.2f, 6);
 		Made.AddComponent<Ufo_Move_To_Left>().Speed = Divisor(7f);
 		Enemy_Bullet_Down Gun = Made.AddComponent<Enemy_Bullet_Down>();
-		Gun.Rate = 1.2f;
+		Gun.Rate = 3f;
 		Gun.Bullet = Kit.Find_Prefab("Enemy_Bullet") ?? Enemy_Bullet();
 		Gun.Source = Source(Made, "Bullet_Source", Vector3.zero, Gun_Rotation);
 		return Made;
@@ -433,7 +435,7 @@ public static class In_Game_Plans {
 	static GameObject Plan_L () {
 		GameObject Plan = Kit.Prefab("Plan_L");
 		Plan_L Script = Plan.AddComponent<Plan_L>();
-		Script.Rate = 0.45f;
+		Script.Rate = 0.7f;
 		Script.Source = Source(Plan, "Source", new Vector3(0, 0, Top_Z), Quaternion.identity);
 
 		GameObject Bubble = Kit.Prefab("Bubble", "Bubble");

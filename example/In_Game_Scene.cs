@@ -18,11 +18,13 @@ public static class In_Game_Scene {
 	public const float Wall_Bottom = -25f;
 
 	/// <summary>
-	/// Heat cools a step once Time.time has passed Heat_Rate since the last: every 6 frames
-	/// (0.1 s) with 0.09. From 100 it takes 34 steps of 3, 3.4 s, back to 0.
+	/// Heat cools a step once Time.time has passed Heat_Rate since the last: every frame with 0.01,
+	/// 120 a second. Held fire (a shot every 4 frames, 8 + power heat each) overheats after some
+	/// seconds at power 1 and sooner at higher power; from 100 it takes 34 steps of 3, 34 frames,
+	/// back to 0.
 	/// </summary>
-	const float Heat_Rate = 0.09f;
-	const float Cooling_Time = 3.4f;
+	const float Heat_Rate = 0.01f;
+	const float Cooling_Time = 34 * Engine.Frame_Time;
 
 	/// <summary>
 	/// Turns a shot's right (the way Shot_Move sends it) toward +z.
@@ -250,7 +252,7 @@ public static class In_Game_Scene {
 		// enemy's Source faces -z (Quaternion.Euler(0, 180, 0)).
 		GameObject Bullet = Kit.Prefab("Enemy_Bullet", "Enemy_Bullet");
 		Body(Bullet, 0.3f);
-		Bullet.AddComponent<Fall_Down_Objects>().Speed = 12f;
+		Bullet.AddComponent<Fall_Down_Objects>().Speed = 16f;
 		Bullet.AddComponent<Destroy_By_Boundary>();
 	}
 
@@ -332,7 +334,7 @@ public static class In_Game_Scene {
 			// The shot is made with Toward_High_Z, so its local z is the world's -x.
 			GameObject Bolt = Kit.Object("Shot_Bolt", null, Root, new Vector3(0, 0, Offset * Spacing));
 			Bolt.transform.localRotation = Quaternion.Euler(0, Offset * Spread, 0);
-			Body(Bolt, 0.4f);
+			Body(Bolt, 0.8f);
 			Shot_Fields(Bolt.AddComponent<Shot_Move>(), Speed);
 			Bolt.AddComponent<Destroy_By_Boundary>();
 		}
@@ -400,9 +402,10 @@ public static class In_Game_Scene {
 		Rocket.transform.localRotation = Quaternion.Euler(15, 0, 0);
 		Control.Rigi_Rocket = Rocket.AddComponent<Rigidbody>();
 		Rocket.AddComponent<Animation>();
+		// Small beside the field (about 28 units wide), so that waves leave room to fly through.
 		CapsuleCollider Collider = Rocket.AddComponent<CapsuleCollider>();
-		Collider.radius = 1f;
-		Collider.height = 3f;
+		Collider.radius = 0.4f;
+		Collider.height = 1.2f;
 		Collider.direction = 2;
 		Collider.enabled = false;
 		Player_On_Collision Hits = Rocket.AddComponent<Player_On_Collision>();
@@ -434,7 +437,7 @@ public static class In_Game_Scene {
 		Control.Bullet_3 = Kit.Clip("Bullet_3", 0.2f);
 		Kit.Sound(Player, null).clip = Control.Bullet_1;
 		Control.Shot_Spawn = Spawn.transform;
-		Control.Shot_Rate = 0.2f;
+		Control.Shot_Rate = 0.06f;
 
 		Bomb_Create Bomb = GameObject.Find("Gui_Button_Bomb").GetComponent<Bomb_Create>();
 		Bomb.Bomb_Shot = Bomb_Shot();

@@ -118,11 +118,7 @@ public static class Main_Menu_Scene {
 
 		string[] Medals = { "10Min", "15Min", "20Min", "100K", "250K", "500K", "Giant_Killer" };
 		for (int i = 0; i < Medals.Length; i++) {
-			Gui_Texture_Pos_Scale Medal = Kit.Gui(Medals[i], 48 + i * 190, 170, 140, 140, Page_Depth, true, false);
-			Gui_Medal_Texture Medal_Texture = Medal.gameObject.AddComponent<Gui_Medal_Texture>();
-			Medal_Texture.Normal_Tex = Kit.Tex("Normal_Tex");
-			Medal_Texture.Shadow_Tex = Kit.Tex("Shadow_Tex");
-			Medal.Tex = Medal_Texture.Shadow_Tex;
+			Kit.Medal(Medals[i], 48 + i * 190, 170, 140, 140, Page_Depth, true, false);
 		}
 
 		Gui_Texture_Pos_Scale Name_Texture = Kit.Gui("Gui_Medal_Name", 383, 360, 600, 100, Page_Depth, false, false);

@@ -342,7 +342,7 @@ public class In_Game_Tests {
 	public void Heat_At_100_Stops_Shooting_Shows_Overheat_Until_Cooled_To_0 () {
 		using (Play P = Ready()) {
 			Controller.Heat_Threshold = 20;
-			P.Run("frames 30");
+			P.Run("frames 5");
 			Assert.Equal(10, Controller.Heat_Threshold);
 
 			Controller.Heat_Threshold = 95;
@@ -350,11 +350,12 @@ public class In_Game_Tests {
 			Assert.Equal(100, Controller.Heat_Threshold);
 			Assert.False(Controller.Can_Shoot);
 			Assert.True(GameObject.Find("Overheat(Clone)"));
-			P.Run("frames 190");
-			Assert.Empty(GameObject.FindObjectsOfType(typeof(Shot_Move)));
+			int Shots = GameObject.FindObjectsOfType(typeof(Shot_Move)).Length;
+			P.Run("frames 28");
+			Assert.True(GameObject.FindObjectsOfType(typeof(Shot_Move)).Length <= Shots);
 			Assert.False(Controller.Can_Shoot);
 			Assert.True(GameObject.Find("Overheat(Clone)"));
-			P.Run("frames 20");
+			P.Run("frames 8");
 			Assert.True(Controller.Can_Shoot);
 			Assert.False(GameObject.Find("Overheat(Clone)"));
 			Assert.Equal("Bullet_Charge", Player.GetComponent<AudioSource>().Last_One_Shot.name);
