@@ -385,6 +385,7 @@ public static class In_Game_Plans {
 		Body(Made, 1.2f, 6);
 		Made.AddComponent<Ufo_Move_To_Left>().Speed = Divisor(7f);
 		Enemy_Bullet_Down Gun = Made.AddComponent<Enemy_Bullet_Down>();
+		// A shot every 3 to 3.5 s: about two on each crossing.
 		Gun.Rate = 3f;
 		Gun.Bullet = Kit.Find_Prefab("Enemy_Bullet") ?? Enemy_Bullet();
 		Gun.Source = Source(Made, "Bullet_Source", Vector3.zero, Gun_Rotation);
