@@ -22,11 +22,11 @@ public static class Game_Over_Scene {
 	const float Delay_To_Fade = 1f;
 
 	public static bool Build () {
-		Title("Gui_Game_Over_Title", 483, 15, 400, 90);
-		Title("Gui_Score_Title", 333, 120, 400, 70);
+		Kit.Title("Gui_Game_Over_Title", 483, 15, 400, 90);
+		Kit.Title("Gui_Score_Title", 333, 120, 400, 70);
 		// GUIText offsets count up from the bottom of the screen, as on the profile page.
 		Score_Text("Gui_Score_Profile", 783, 442);
-		Title("Gui_Score_Name", 333, 200, 400, 70);
+		Kit.Title("Gui_Score_Name", 333, 200, 400, 70);
 		Score_Text("Gui_HighScore", 783, 362);
 		Kit.Gui("HighScore_Mark", 1083, 205, 110, 55, 0, false, false);
 		for (int i = 0; i < Medals.GetLength(0); i++) {
@@ -59,23 +59,11 @@ public static class Game_Over_Scene {
 	}
 
 	/// <summary>
-	/// A label whose picture follows the language.
-	/// </summary>
-	static void Title (string Name, float X, float Y, float W, float H) {
-		Gui_Change_Title Change = Kit.Gui(Name, X, Y, W, H).gameObject.AddComponent<Gui_Change_Title>();
-		Change.Title_Per = Kit.Tex("Title_Per");
-		Change.Title_En = Kit.Tex("Title_En");
-		Change.gameObject.GetComponent<Gui_Texture_Pos_Scale>().Tex = Change.Title_Per;
-	}
-
-	/// <summary>
 	/// A score as text, placed like the GUI textures and written in the language's font.
 	/// </summary>
 	static void Score_Text (string Name, float X, float Y) {
 		GUIText Text = Kit.Text(Name, "0", 60);
 		Text.gameObject.AddComponent<Gui_Text_Pos_Scale>().Pos = new Vector2(X, Y);
-		Gui_Change_Text Change = Text.gameObject.AddComponent<Gui_Change_Text>();
-		Change.Persian = new Font("Persian");
-		Change.English = new Font("English");
+		Kit.Named(Text.gameObject.AddComponent<Gui_Change_Text>());
 	}
 }

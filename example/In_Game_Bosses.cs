@@ -44,11 +44,7 @@ public static class In_Game_Bosses {
 	/// The boss's health bar at the top of the screen.
 	/// </summary>
 	static void Health_Bar (GameObject Owner) {
-		Progress_Bar Bar = Owner.AddComponent<Progress_Bar>();
-		Bar.Pos = new Vector2(483, 70);
-		Bar.Size = new Vector2(400, 18);
-		Bar.Empty_Tex = Kit.Tex("Empty_Tex");
-		Bar.Full_Tex = Kit.Tex("Full_Tex");
+		Kit.Bar(Owner, 483, 70, 400, 18);
 	}
 
 	/// <summary>

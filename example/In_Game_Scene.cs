@@ -58,12 +58,7 @@ public static class In_Game_Scene {
 		Controller.Gui_Power = Hud_Text("Gui_Power", "1", 120, 540);
 		Controller.Gui_Level_And_Section = Hud_Text("Gui_Level_And_Section", "", 600, 300);
 
-		GameObject Heat = Kit.Object("Gui_Heat");
-		Progress_Bar Bar = Heat.AddComponent<Progress_Bar>();
-		Bar.Pos = new Vector2(20, 20);
-		Bar.Size = new Vector2(200, 20);
-		Bar.Empty_Tex = Kit.Tex("Empty_Tex");
-		Bar.Full_Tex = Kit.Tex("Full_Tex");
+		Kit.Bar(Kit.Object("Gui_Heat"), 20, 20, 200, 20);
 
 		Levels_Name();
 		Music();
@@ -116,27 +111,7 @@ public static class In_Game_Scene {
 	/// </summary>
 	static void Levels_Name () {
 		Gui_Texture_Pos_Scale Gui = Kit.Gui("Gui_Levels_Name", 383, 120, 600, 150, 0, false, false);
-		Level_Name Name = Gui.gameObject.AddComponent<Level_Name>();
-		Name.Asteroid = Kit.Tex("Asteroid");
-		Name.Bubbles = Kit.Tex("Bubbles");
-		Name.Giant_Rabbit = Kit.Tex("Giant_Rabbit");
-		Name.Gift = Kit.Tex("Gift");
-		Name.Iron_Carrot = Kit.Tex("Iron_Carrot");
-		Name.Lasers = Kit.Tex("Lasers");
-		Name.Magical_Hat = Kit.Tex("Magical_Hat");
-		Name.Ribbo_Attack = Kit.Tex("Ribbo_Attack");
-		Name.Ribbos = Kit.Tex("Ribbos");
-		Name.Troublous_Rabbits = Kit.Tex("Troublous_Rabbits");
-		Name.Asteroid_En = Kit.Tex("Asteroid_En");
-		Name.Bubbles_En = Kit.Tex("Bubbles_En");
-		Name.Giant_Rabbit_En = Kit.Tex("Giant_Rabbit_En");
-		Name.Gift_En = Kit.Tex("Gift_En");
-		Name.Iron_Carrot_En = Kit.Tex("Iron_Carrot_En");
-		Name.Lasers_En = Kit.Tex("Lasers_En");
-		Name.Magical_Hat_En = Kit.Tex("Magical_Hat_En");
-		Name.Ribbo_Attack_En = Kit.Tex("Ribbo_Attack_En");
-		Name.Ribbos_En = Kit.Tex("Ribbos_En");
-		Name.Troublous_Rabbits_En = Kit.Tex("Troublous_Rabbits_En");
+		Level_Name Name = Kit.Named(Gui.gameObject.AddComponent<Level_Name>());
 		Gui.Tex = Name.Ribbo_Attack;
 	}
 
@@ -172,15 +147,7 @@ public static class In_Game_Scene {
 
 		Kit.Gui("Gui_Help_Title", 483, 15, 400, 70, -1, false, false);
 		Gui_Texture_Pos_Scale Images = Kit.Gui("Gui_Help_Images", 383, 110, 600, 360, -1, false, false);
-		Change_Help_Images Pages = Images.gameObject.AddComponent<Change_Help_Images>();
-		Pages.Blue_Bullet = Kit.Tex("Blue_Bullet");
-		Pages.Red_Bullet = Kit.Tex("Red_Bullet");
-		Pages.Green_Bullet = Kit.Tex("Green_Bullet");
-		Pages.Energy = Kit.Tex("Energy");
-		Pages.Bomb = Kit.Tex("Bomb");
-		Pages.Sheild = Kit.Tex("Sheild");
-		Pages.Camera_Shake = Kit.Tex("Camera_Shake");
-		Pages.Confused = Kit.Tex("Confused");
+		Change_Help_Images Pages = Kit.Named(Images.gameObject.AddComponent<Change_Help_Images>());
 		Images.Tex = Pages.Blue_Bullet;
 		Kit.Gui("Gui_Button_Backward", 243, 240, 100, 100, -1, true, false);
 		Kit.Gui("Gui_Button_Forward", 1023, 240, 100, 100, -1, true, false);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -138,14 +139,47 @@ public static class Kit {
 	}
 
 	/// <summary>
+	/// Fills every public Texture2D and Font field of a script with a placeholder named after the
+	/// field; returns the script.
+	/// </summary>
+	public static T Named<T> (T Script) {
+		foreach (FieldInfo Field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+			if (Field.FieldType == typeof(Texture2D)) {
+				Field.SetValue(Script, Tex(Field.Name));
+			} else if (Field.FieldType == typeof(Font)) {
+				Field.SetValue(Script, new Font(Field.Name));
+			}
+		}
+		return Script;
+	}
+
+	/// <summary>
+	/// A Progress_Bar on Owner drawn at (X, Y) with size (W, H).
+	/// </summary>
+	public static Progress_Bar Bar (GameObject Owner, float X, float Y, float W, float H) {
+		Progress_Bar Bar = Named(Owner.AddComponent<Progress_Bar>());
+		Bar.Pos = new Vector2(X, Y);
+		Bar.Size = new Vector2(W, H);
+		return Bar;
+	}
+
+	/// <summary>
+	/// A picture of words whose texture follows the language (Gui_Change_Title), Persian at first.
+	/// </summary>
+	public static Gui_Change_Title Title (string Name, float X, float Y, float W, float H, int Depth = 0, bool Enabled = true) {
+		Gui_Texture_Pos_Scale Gui_Texture = Gui(Name, X, Y, W, H, Depth, false, Enabled);
+		Gui_Change_Title Change = Named(Gui_Texture.gameObject.AddComponent<Gui_Change_Title>());
+		Gui_Texture.Tex = Change.Title_Per;
+		return Change;
+	}
+
+	/// <summary>
 	/// A medal of the profile page: a Gui_Texture_Pos_Scale whose Gui_Medal_Texture shows
 	/// Normal_Tex once the medal is earned and Shadow_Tex until then (shown at first).
 	/// </summary>
 	public static Gui_Medal_Texture Medal (string Name, float X, float Y, float W, float H, int Depth = 0, bool Button = false, bool Enabled = true) {
 		Gui_Texture_Pos_Scale Gui_Texture = Gui(Name, X, Y, W, H, Depth, Button, Enabled);
-		Gui_Medal_Texture Medal = Gui_Texture.gameObject.AddComponent<Gui_Medal_Texture>();
-		Medal.Normal_Tex = Tex("Normal_Tex");
-		Medal.Shadow_Tex = Tex("Shadow_Tex");
+		Gui_Medal_Texture Medal = Named(Gui_Texture.gameObject.AddComponent<Gui_Medal_Texture>());
 		Gui_Texture.Tex = Medal.Shadow_Tex;
 		return Medal;
 	}

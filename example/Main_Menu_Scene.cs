@@ -31,7 +31,7 @@ public static class Main_Menu_Scene {
 		Kit.Gui("Gui_Button_Instagram", 1256, 487, 90, 90, Menu_Depth, true);
 
 		Overlay("Gui_Fade_Quit");
-		Title("Gui_Quit_Name", 383, 130, 600, 150, Prompt_Depth);
+		Kit.Title("Gui_Quit_Name", 383, 130, 600, 150, Prompt_Depth, false);
 		Kit.Gui("Gui_Button_Confirm_Quit", 493, 320, 160, 120, Prompt_Depth, true, false);
 		Kit.Gui("Gui_Button_Quit_Back_To_Menu", 713, 320, 160, 120, Prompt_Depth, true, false);
 
@@ -71,24 +71,16 @@ public static class Main_Menu_Scene {
 	/// The settings page, then the clear records prompt drawn over it.
 	/// </summary>
 	static void Settings_Page () {
-		Title("Gui_Settings_Title", 483, 15, 400, 110, Page_Depth);
+		Kit.Title("Gui_Settings_Title", 483, 15, 400, 110, Page_Depth, false);
 		// The labels beside the three settings buttons.
-		Title("Gui_Settings_Menu", 233, 150, 450, 300, Page_Depth);
+		Kit.Title("Gui_Settings_Menu", 233, 150, 450, 300, Page_Depth, false);
 
 		Gui_Texture_Pos_Scale Language_Button = Kit.Gui("Gui_Button_Settings_Language", 733, 155, 300, 80, Page_Depth, true, false);
-		Gui_Change_Language Language = Language_Button.gameObject.AddComponent<Gui_Change_Language>();
-		Language.Persian = Kit.Tex("Persian");
-		Language.English = Kit.Tex("English");
+		Gui_Change_Language Language = Kit.Named(Language_Button.gameObject.AddComponent<Gui_Change_Language>());
 		Language_Button.Tex = Language.Persian;
 
 		Gui_Texture_Pos_Scale Sensitivity_Button = Kit.Gui("Gui_Button_Settings_Sensitivity", 733, 260, 300, 80, Page_Depth, true, false);
-		Gui_Change_Sensitivity Sensitivity = Sensitivity_Button.gameObject.AddComponent<Gui_Change_Sensitivity>();
-		Sensitivity.Low = Kit.Tex("Low");
-		Sensitivity.Normal = Kit.Tex("Normal");
-		Sensitivity.High = Kit.Tex("High");
-		Sensitivity.Low_En = Kit.Tex("Low_En");
-		Sensitivity.Normal_En = Kit.Tex("Normal_En");
-		Sensitivity.High_En = Kit.Tex("High_En");
+		Gui_Change_Sensitivity Sensitivity = Kit.Named(Sensitivity_Button.gameObject.AddComponent<Gui_Change_Sensitivity>());
 		Sensitivity.Image_Number = 2;
 		Sensitivity_Button.Tex = Sensitivity.Normal;
 
@@ -97,7 +89,7 @@ public static class Main_Menu_Scene {
 		Kit.Gui("Gui_Button_Confirm_Settings", 1246, 477, 100, 100, Page_Depth, true, false);
 
 		Overlay("Gui_Fade_Delete");
-		Title("Gui_Delete_Record", 383, 130, 600, 150, Prompt_Depth);
+		Kit.Title("Gui_Delete_Record", 383, 130, 600, 150, Prompt_Depth, false);
 		Kit.Gui("Gui_Button_Confirm_Delete", 493, 320, 160, 120, Prompt_Depth, true, false);
 		Kit.Gui("Gui_Button_Back_To_Settings", 713, 320, 160, 120, Prompt_Depth, true, false);
 	}
@@ -106,15 +98,13 @@ public static class Main_Menu_Scene {
 	/// The profile page: the high score, the seven medals in a row and the name of the one tapped.
 	/// </summary>
 	static void Profile_Page () {
-		Title("Gui_Score_Name", 333, 30, 400, 90, Page_Depth);
+		Kit.Title("Gui_Score_Name", 333, 30, 400, 90, Page_Depth, false);
 
 		GUIText High_Score = Kit.Text("Gui_HighScore", "0", 60, false);
 		Gui_Text_Pos_Scale High_Score_Pos = High_Score.gameObject.AddComponent<Gui_Text_Pos_Scale>();
 		High_Score_Pos.Pos = new Vector2(783, 520);
 		High_Score_Pos.enabled = false;
-		Gui_Change_Text Font = High_Score.gameObject.AddComponent<Gui_Change_Text>();
-		Font.Persian = new Font("Persian");
-		Font.English = new Font("English");
+		Kit.Named(High_Score.gameObject.AddComponent<Gui_Change_Text>());
 
 		string[] Medals = { "10Min", "15Min", "20Min", "100K", "250K", "500K", "Giant_Killer" };
 		for (int i = 0; i < Medals.Length; i++) {
@@ -122,35 +112,10 @@ public static class Main_Menu_Scene {
 		}
 
 		Gui_Texture_Pos_Scale Name_Texture = Kit.Gui("Gui_Medal_Name", 383, 360, 600, 100, Page_Depth, false, false);
-		Gui_Medal_Name Name = Name_Texture.gameObject.AddComponent<Gui_Medal_Name>();
-		Name.Min10 = Kit.Tex("Min10");
-		Name.Min15 = Kit.Tex("Min15");
-		Name.Min20 = Kit.Tex("Min20");
-		Name.K100 = Kit.Tex("K100");
-		Name.K250 = Kit.Tex("K250");
-		Name.K500 = Kit.Tex("K500");
-		Name.Giant_Killer = Kit.Tex("Giant_Killer");
-		Name.Min10_En = Kit.Tex("Min10_En");
-		Name.Min15_En = Kit.Tex("Min15_En");
-		Name.Min20_En = Kit.Tex("Min20_En");
-		Name.K100_En = Kit.Tex("K100_En");
-		Name.K250_En = Kit.Tex("K250_En");
-		Name.K500_En = Kit.Tex("K500_En");
-		Name.Giant_Killer_En = Kit.Tex("Giant_Killer_En");
+		Gui_Medal_Name Name = Kit.Named(Name_Texture.gameObject.AddComponent<Gui_Medal_Name>());
 		Name_Texture.Tex = Name.Min10;
 
 		Kit.Gui("Gui_Button_Back_To_Menu_Profile", 20, 477, 100, 100, Page_Depth, true, false);
-	}
-
-	/// <summary>
-	/// A hidden picture of words whose texture follows the language (Gui_Change_Title).
-	/// </summary>
-	static void Title (string Name, float X, float Y, float W, float H, int Depth) {
-		Gui_Texture_Pos_Scale Gui_Texture = Kit.Gui(Name, X, Y, W, H, Depth, false, false);
-		Gui_Change_Title Change = Gui_Texture.gameObject.AddComponent<Gui_Change_Title>();
-		Change.Title_Per = Kit.Tex("Title_Per");
-		Change.Title_En = Kit.Tex("Title_En");
-		Gui_Texture.Tex = Change.Title_Per;
 	}
 
 	/// <summary>
