@@ -36,16 +36,6 @@ public class Boss_Tests {
 		return P;
 	}
 
-	static void Until (Play P, Func<bool> Done, int Max_Frames = 6000, Action Each_Frame = null) {
-		for (int i = 0; !Done(); i++) {
-			Assert.True(i < Max_Frames, "condition not met in time");
-			if (Each_Frame != null) {
-				Each_Frame();
-			}
-			P.Run("frames 1");
-		}
-	}
-
 	static bool Drawn (string Texture) {
 		return Engine.Draws.Any(D => D.Texture == Texture);
 	}
@@ -87,7 +77,7 @@ public class Boss_Tests {
 	/// Brings each boss part down to one hit point and shoots it until Giant_Die comes.
 	/// </summary>
 	static void Kill_Boss (Play P) {
-		Until(P, () => GameObject.Find("Giant_Die(Clone)"), 6000, () => {
+		P.Until(() => GameObject.Find("Giant_Die(Clone)"), 6000, () => {
 			foreach (GameObject Part in Boss_Parts()) {
 				Part.GetComponent<Enemy_Health>().Health = 1;
 			}
@@ -99,19 +89,19 @@ public class Boss_Tests {
 	[Fact]
 	public void Boss_Comes_After_Twelve_Rounds_Attacks_Fills_Its_Bar_And_Dies () {
 		using (Play P = Boss_Next()) {
-			Until(P, () => Title() >= 0);
+			P.Until(() => Title() >= 0);
 			int Boss = Title();
 			Assert.Matches("^Music_[1-4]$", Music.clip.name);
-			Until(P, () => Music.volume == 0);
-			Until(P, () => Music.clip.name == "Music_Giant" && Music.isPlaying && Music.volume == 1);
-			Until(P, () => Boss_Parts().Count > 0);
+			P.Until(() => Music.volume == 0);
+			P.Until(() => Music.clip.name == "Music_Giant" && Music.isPlaying && Music.volume == 1);
+			P.Until(() => Boss_Parts().Count > 0);
 			Assert.All(Boss_Parts(), Part => Assert.Equal(Boss, Kind(Part)));
 			Vector3 Was = Boss_Parts()[0].transform.position;
-			Until(P, () => Count(Thrown_Tags[Boss]) > 0, 1200);
+			P.Until(() => Count(Thrown_Tags[Boss]) > 0, 1200);
 			Assert.NotEqual(Was, Boss_Parts()[0].transform.position);
 
 			Assert.Equal(200, Bar_Width());
-			Until(P, () => Bar_Width() > 210, 3000, () => Aim(P));
+			P.Until(() => Bar_Width() > 210, 3000, () => Aim(P));
 			Kill_Boss(P);
 			Assert.True(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera_Shake>().enabled);
 			Assert.True(Count("Golden_Coin", "Silver_Coin", "Bronze_Coin") >= 13);
@@ -121,20 +111,20 @@ public class Boss_Tests {
 	[Fact]
 	public void After_The_Boss_The_Sky_Blurs_Gifts_Fall_And_The_Next_Level_Starts () {
 		using (Play P = Boss_Next()) {
-			Until(P, () => Boss_Parts().Count > 0);
+			P.Until(() => Boss_Parts().Count > 0);
 			Kill_Boss(P);
-			Until(P, () => !Music.isPlaying, 10);
-			Until(P, () => GameObject.Find("Sky_Blur(Clone)"));
-			Until(P, () => !GameObject.Find("Sky(Clone)"));
-			Until(P, () => Music.clip.name == "Music_Gift" && Music.isPlaying);
-			Until(P, () => Drawn("Gift"));
+			P.Until(() => !Music.isPlaying, 10);
+			P.Until(() => GameObject.Find("Sky_Blur(Clone)"));
+			P.Until(() => !GameObject.Find("Sky(Clone)"));
+			P.Until(() => Music.clip.name == "Music_Gift" && Music.isPlaying);
+			P.Until(() => Drawn("Gift"));
 			Assert.Equal("", GameObject.Find("Gui_Level_And_Section").GetComponent<GUIText>().text);
 
 			HashSet<GameObject> Gifts = new HashSet<GameObject>();
 			bool Shot = false;
 			P.Run("fire on");
-			Until(P, () => GameObject.Find("Gift_Plan(Clone)"));
-			Until(P, () => !GameObject.Find("Gift_Plan(Clone)"), 6000, () => {
+			P.Until(() => GameObject.Find("Gift_Plan(Clone)"));
+			P.Until(() => !GameObject.Find("Gift_Plan(Clone)"), 6000, () => {
 				Gifts.UnionWith(GameObject.FindGameObjectsWithTag("Gift"));
 				Shot |= GameObject.Find("Gift_Explosion(Clone)");
 			});
@@ -143,8 +133,8 @@ public class Boss_Tests {
 			Assert.True(GameObject.Find("Sky(Clone)"));
 			Assert.NotEqual(1, Controller.Temp_Sky_Number);
 
-			Until(P, () => Music.isPlaying && Music.clip.name.StartsWith("Music_") && Music.clip.name.Length == 7);
-			Until(P, () => Drawn("Ribbo_Attack") || Drawn("Ribbos") || Drawn("Troublous_Rabbits") || Drawn("Asteroid") || Drawn("Bubbles"));
+			P.Until(() => Music.isPlaying && Music.clip.name.StartsWith("Music_") && Music.clip.name.Length == 7);
+			P.Until(() => Drawn("Ribbo_Attack") || Drawn("Ribbos") || Drawn("Troublous_Rabbits") || Drawn("Asteroid") || Drawn("Bubbles"));
 			Assert.Equal("2 - 1", GameObject.Find("Gui_Level_And_Section").GetComponent<GUIText>().text);
 			Assert.Equal(1 / 1.1f, Controller.Game_Speed_Factor, 4);
 		}
@@ -155,15 +145,15 @@ public class Boss_Tests {
 		using (Play P = Boss_Next(7)) {
 			List<int> Bosses = new List<int>();
 			for (int Cycle = 0; Cycle < 4; Cycle++) {
-				Until(P, () => Boss_Parts().Count > 0, 9000);
+				P.Until(() => Boss_Parts().Count > 0, 9000);
 				Bosses.Add(Kind(Boss_Parts()[0]));
 				Kill_Boss(P);
-				Until(P, () => GameObject.Find("Gift_Plan(Clone)"), 1200);
+				P.Until(() => GameObject.Find("Gift_Plan(Clone)"), 1200);
 				P.Run("frames 1");
 				Assert.Equal(Cycle == 3, Controller.Is_Giant_Killer);
 				GameObject.Find("Gift_Plan(Clone)").GetComponent<Gift_Plan>().Quantity = 3;
 				Controller.Level_Counter = 11;
-				Until(P, () => Controller.Levels_Number == Cycle + 2);
+				P.Until(() => Controller.Levels_Number == Cycle + 2);
 			}
 			Assert.Equal(new[] { 0, 1, 2, 3 }, Bosses.OrderBy(B => B));
 		}
@@ -175,7 +165,7 @@ public class Boss_Tests {
 			List<int> Picks = new List<int>();
 			for (int i = 0; i < 12; i++) {
 				// A boss given up before it comes is still in the history; the next frame picks again.
-				Until(P, () => Title() >= 0 && (Picks.Count == 0 || Title() != Picks.Last()), 60);
+				P.Until(() => Title() >= 0 && (Picks.Count == 0 || Title() != Picks.Last()), 60);
 				Picks.Add(Title());
 				Controller.End_Plan = true;
 			}
@@ -191,7 +181,7 @@ public class Boss_Tests {
 			using (Play P = Boss_Next()) {
 				GameObject Plan = new[] { Controller.Plan_1_Giant, Controller.Plan_2_Giant, Controller.Plan_3_Giant, Controller.Plan_4_Giant }[Boss];
 				Controller.Plan_1_Giant = Controller.Plan_2_Giant = Controller.Plan_3_Giant = Controller.Plan_4_Giant = Plan;
-				Until(P, () => Boss_Parts().Count > 0);
+				P.Until(() => Boss_Parts().Count > 0);
 				P.Run("frames 2");
 				Assert.Equal(200, Bar_Width());
 				int[] Health = { 10, 20, 30 };
@@ -224,7 +214,7 @@ public class Boss_Tests {
 					int Last = Title();
 					Controller.Go_To_Giant_Plan = true;
 					Controller.End_Plan = true;
-					Until(P, () => Title() >= 0 && Title() != Last, 120);
+					P.Until(() => Title() >= 0 && Title() != Last, 120);
 				}
 			};
 			Action Gift_Round = () => {
@@ -232,7 +222,7 @@ public class Boss_Tests {
 				Controller.Go_To_Gift_Plan = true;
 				Controller.End_Plan = true;
 				int Before = GameObject.FindObjectsOfType(typeof(Gift_Plan)).Length;
-				Until(P, () => GameObject.FindObjectsOfType(typeof(Gift_Plan)).Length > Before, 300);
+				P.Until(() => GameObject.FindObjectsOfType(typeof(Gift_Plan)).Length > Before, 300);
 				Controller.Go_To_Gift_Plan = false;
 			};
 			Pick_Bosses(3);
@@ -250,20 +240,20 @@ public class Boss_Tests {
 	[Fact]
 	public void Speed_Factor_Grows_At_Rounds_Five_And_Ten_And_Falls_Back_Once_After_The_Gifts () {
 		using (Play P = Boss_Next(2, 4)) {
-			Until(P, () => Controller.Level_Counter == 6);
+			P.Until(() => Controller.Level_Counter == 6);
 			Assert.Equal(1.1f, Controller.Game_Speed_Factor, 4);
 			Controller.Level_Counter = 9;
-			Until(P, () => Controller.Level_Counter == 11, 9000);
+			P.Until(() => Controller.Level_Counter == 11, 9000);
 			Assert.Equal(1.21f, Controller.Game_Speed_Factor, 4);
-			Until(P, () => Boss_Parts().Count > 0, 9000);
+			P.Until(() => Boss_Parts().Count > 0, 9000);
 			Kill_Boss(P);
-			Until(P, () => GameObject.Find("Gift_Plan(Clone)"), 1200);
+			P.Until(() => GameObject.Find("Gift_Plan(Clone)"), 1200);
 			P.Run("frames 1");
 			Gift_Plan Gifts = GameObject.Find("Gift_Plan(Clone)").GetComponent<Gift_Plan>();
 			Assert.Equal(1.21f, Gifts.Plan_Speed_Factor, 4);
 			Assert.Equal(0.15f / 1.21f, Gifts.Rate, 4);
 			Gifts.Quantity = 2;
-			Until(P, () => Controller.Levels_Number == 2);
+			P.Until(() => Controller.Levels_Number == 2);
 			Assert.Equal(1.1f, Controller.Game_Speed_Factor, 4);
 		}
 	}

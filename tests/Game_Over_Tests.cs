@@ -19,13 +19,6 @@ public class Game_Over_Tests {
 		P.Run("tap " + (Gui.Pos.x + Gui.Size.x / 2) + " " + (Gui.Pos.y + Gui.Size.y / 2));
 	}
 
-	static void Until (Play P, Func<bool> Done, int Max_Frames) {
-		for (int i = 0; i < Max_Frames && !Done(); i++) {
-			P.Run("frames 1");
-		}
-		Assert.True(Done(), "still in " + Engine.Level_Name);
-	}
-
 	static Player_On_Collision Rocket () {
 		GameObject Player = GameObject.FindGameObjectWithTag("Player");
 		return Player ? Player.GetComponentInChildren<Player_On_Collision>() : null;
@@ -35,11 +28,11 @@ public class Game_Over_Tests {
 	/// From Main_Menu: taps Play and waits in In_Game until the rocket has flown in and its shield is off.
 	/// </summary>
 	static Game_Controller Start_Game (Play P) {
-		Until(P, () => Engine.Level_Name == "Main_Menu", 600);
+		P.Until(() => Engine.Level_Name == "Main_Menu", 600);
 		P.Run("frames 5");
 		Tap(P, "Gui_Button_Play");
-		Until(P, () => Engine.Level_Name == "In_Game", 1200);
-		Until(P, () => Rocket() && Rocket().Can_Hit && Rocket().GetComponent<CapsuleCollider>().enabled, 600);
+		P.Until(() => Engine.Level_Name == "In_Game", 1200);
+		P.Until(() => Rocket() && Rocket().Can_Hit && Rocket().GetComponent<CapsuleCollider>().enabled, 600);
 		return GameObject.FindGameObjectWithTag("GameController").GetComponent<Game_Controller>();
 	}
 
@@ -55,7 +48,7 @@ public class Game_Over_Tests {
 		Controller.Is_Giant_Killer = Giant_Killer;
 		Controller.Lives = 1;
 		Controller.Check_Lives();
-		Until(P, () => Engine.Level_Name == "Check_Profile_GameOver", 600);
+		P.Until(() => Engine.Level_Name == "Check_Profile_GameOver", 600);
 		P.Run("frames 3");
 	}
 
@@ -87,8 +80,8 @@ public class Game_Over_Tests {
 			Controller.Is_Giant_Killer = true;
 			Controller.Lives = 1;
 			// The first rabbit that comes down is put in the rocket's way.
-			Until(P, () => GameObject.FindGameObjectWithTag("Rabbit_TwoShot"), 1200);
-			Until(P, () => {
+			P.Until(() => GameObject.FindGameObjectWithTag("Rabbit_TwoShot"), 1200);
+			P.Until(() => {
 				GameObject Rabbit = GameObject.FindGameObjectWithTag("Rabbit_TwoShot");
 				if (Rabbit && Rocket()) {
 					Rabbit.transform.position = Rocket().transform.position;
@@ -102,7 +95,7 @@ public class Game_Over_Tests {
 			AudioSource Music = GameObject.Find("Music_Player").GetComponent<AudioSource>();
 			float Fade = 0, Volume = 1;
 			bool No_Lives_Played = false;
-			Until(P, () => {
+			P.Until(() => {
 				if (Engine.Level_Name != "In_Game") {
 					return true;
 				}
@@ -147,7 +140,7 @@ public class Game_Over_Tests {
 			Assert.Equal("Normal_Tex", Medal_Shown("100K"));
 			Tap(P, "Gui_Button_Back_To_Menu");
 
-			Until(P, () => Engine.Level_Name == "Main_Menu", 120);
+			P.Until(() => Engine.Level_Name == "Main_Menu", 120);
 			P.Run("frames 5");
 			Tap(P, "Gui_Button_Profile");
 			P.Run("frames 30");
@@ -163,7 +156,7 @@ public class Game_Over_Tests {
 			// Whatever speed the game was left at, the menu runs at normal speed.
 			Time.timeScale = 0.5f;
 			Tap(P, "Gui_Button_Back_To_Menu");
-			Until(P, () => Engine.Level_Name == "Main_Menu", 120);
+			P.Until(() => Engine.Level_Name == "Main_Menu", 120);
 			Assert.Equal(1f, Time.timeScale);
 			Assert.False(GameObject.Find("Game_Over_Check_Profile(Clone)"));
 			P.Run("frames 5");

@@ -38,6 +38,19 @@ public sealed class Play : IDisposable {
 	}
 
 	/// <summary>
+	/// Runs frames, Each_Frame before each, until Done holds; fails after Max_Frames.
+	/// </summary>
+	public void Until (Func<bool> Done, int Max_Frames = 6000, Action Each_Frame = null) {
+		for (int i = 0; !Done(); i++) {
+			Xunit.Assert.True(i < Max_Frames, "condition not met in time, in " + Engine.Level_Name);
+			if (Each_Frame != null) {
+				Each_Frame();
+			}
+			Run("frames 1");
+		}
+	}
+
+	/// <summary>
 	/// The screen of the last frame, as the show command prints it.
 	/// </summary>
 	public List<string> Screen () {
