@@ -21,11 +21,6 @@ public static class In_Game_Plans {
 	/// </summary>
 	public const float Side_X = 30f;
 
-	/// <summary>
-	/// What the movers' Start turns by Angle: they rotate by Angle * deltaTime * 100 degrees.
-	/// </summary>
-	const float Tilt_Per_Angle = Engine.Frame_Time * 100f;
-
 	public static void Lay_Out (Game_Controller Controller) {
 		Controller.Plan_1 = Plan_A();
 		Controller.Plan_2 = Plan_B();
@@ -127,8 +122,8 @@ public static class In_Game_Plans {
 		Plan_A Script = Plan.AddComponent<Plan_A>();
 		Script.Quantity = 8;
 		Script.Rate = 0.3f;
-		Script.Rabbit_Left = Ring_Rabbit("Rabbit_Plan_A_Left", -6f, -4f);
-		Script.Rabbit_Right = Ring_Rabbit("Rabbit_Plan_A_Right", 6f, 4f);
+		Script.Rabbit_Left = Ring_Rabbit("Rabbit_Plan_A_Left", -10f, -4f);
+		Script.Rabbit_Right = Ring_Rabbit("Rabbit_Plan_A_Right", 10f, 4f);
 		Script.Source_Left = Source(Plan, "Source_Left", new Vector3(-Side_X, 0, 14), Heading(120));
 		Script.Source_Right = Source(Plan, "Source_Right", new Vector3(Side_X, 0, 14), Heading(240));
 		return Plan;
@@ -285,7 +280,7 @@ public static class In_Game_Plans {
 		GameObject Made = Rabbit(Name);
 		Move_Diagonal Mover = Made.AddComponent<Move_Diagonal>();
 		Mover.Speed = Divisor(10f);
-		Mover.Angle = (Heading_Degrees - 180f) / Tilt_Per_Angle;
+		Mover.Angle = Heading_Degrees - 180f;
 		return Made;
 	}
 
@@ -300,7 +295,7 @@ public static class In_Game_Plans {
 		Script.Rate = 0.4f;
 		Script.Source = Source(Plan, "Source", new Vector3(10, 0, Top_Z), Heading(150));
 		Script.Rock_1 = Rock("Rock_1", 11f, 0f);
-		Script.Rock_2 = Rock("Rock_2", 8f, 4f);
+		Script.Rock_2 = Rock("Rock_2", 8f, 7f);
 		return Plan;
 	}
 
@@ -313,7 +308,7 @@ public static class In_Game_Plans {
 		Script.Rate = 0.4f;
 		Script.Source = Source(Plan, "Source", new Vector3(-10, 0, Top_Z), Heading(210));
 		Script.Rock_1 = Rock("Rock_1", 11f, 0f);
-		Script.Rock_2 = Rock("Rock_2", 8f, 4f);
+		Script.Rock_2 = Rock("Rock_2", 8f, 7f);
 		return Plan;
 	}
 
@@ -326,7 +321,7 @@ public static class In_Game_Plans {
 		Script.Rate = 0.6f;
 		Script.Source = Source(Plan, "Source", new Vector3(0, 0, Top_Z), Heading(180));
 		Script.Rock_1 = Rock("Rock_1", 11f, 0f);
-		Script.Rock_2 = Rock("Rock_2", 8f, 4f);
+		Script.Rock_2 = Rock("Rock_2", 8f, 7f);
 		return Plan;
 	}
 

@@ -66,10 +66,10 @@ public static class In_Game_Scene {
 		GameObject Camera = Kit.Object("Main Camera", "MainCamera", null, new Vector3(0, 40, 0));
 		Camera.transform.rotation = Quaternion.Euler(90, 0, 0);
 		Camera_Shake Shake = Camera.AddComponent<Camera_Shake>();
-		// Whole steps of 1 land exactly on ±1 and 0; one shake takes 6 frames, so the camera
-		// pickup's 100 shakes last ten seconds and a hit's 6 shakes 0.6 s.
-		Shake.Degree = 1;
-		Shake.Speed = 1f;
+		// Steps of 3 degrees swing the camera 3 degrees each way; one shake takes 6 frames, so the
+		// camera pickup's 100 shakes last ten seconds and a hit's 6 shakes 0.6 s.
+		Shake.Degree = 3;
+		Shake.Speed = 3f;
 		Shake.enabled = false;
 
 		Kit.Object("Spawn", "Spawn", null, new Vector3(0, 0, -9f));
@@ -125,9 +125,7 @@ public static class In_Game_Scene {
 		Music.Music_Level_Complete = Kit.Clip("Music_Level_Complete", 5f);
 		Music.Music_Gift = Kit.Clip("Music_Gift", 60f);
 		Music.Music_Giant = Kit.Clip("Music_Giant", 90f);
-		// Pause_Game reads every source's clip, so this one has a clip before a track is picked.
-		AudioSource Source = Kit.Sound(Player, null, 1f, true);
-		Source.clip = Music.Music_1;
+		Kit.Sound(Player, null, 1f, true);
 	}
 
 	static void Star_Plane (string Name, Vector3 Position) {

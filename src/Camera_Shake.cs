@@ -25,16 +25,16 @@ public class Camera_Shake : MonoBehaviour {
 	{
 		if(Time.timeScale!=0.0f)
 		{
-			// After the last swing, rotate back until Angle reaches exactly zero; Angle must step
-			// onto 0 by Speed or this never ends.
+			// After the last swing, rotate back until Angle reaches zero. The camera turns Speed
+			// degrees a frame, as Angle does, so it comes back to where it started.
 			if(Counter==Number_Of_Shake)
 			{
 				if(Angle<0)
 				{
-					transform.Rotate(Vector3.forward,2.0f*-1.0f*Time.deltaTime*100.0f);
+					transform.Rotate(Vector3.forward,-1.0f*Speed);
 					Angle=Angle+Speed;
 				}
-				else if(Angle==0)
+				else if(Angle>=0)
 				{
 					GameObject.Find("Gui_Camera").GetComponent<Gui_Texture_Pos_Scale>().enabled=false;
 					enabled=false;
@@ -59,17 +59,17 @@ public class Camera_Shake : MonoBehaviour {
 				{
 					Angle=Angle-Speed;
 				}
-				else if(Angle==Degree)
+				else if(Angle>=Degree)
 				{
 					Rotate_Dir=-1;
 				}
-				else if(Angle==(-1)*Degree)
+				else if(Angle<=(-1)*Degree)
 				{
 					Rotate_Dir=1;
 					// One full swing counts only on reaching the negative extreme.
 					Counter=Counter+1;
 				}
-				transform.Rotate(Vector3.forward,-2*Rotate_Dir*Time.deltaTime*100.0f);
+				transform.Rotate(Vector3.forward,-Rotate_Dir*Speed);
 			}
 		}
 	}

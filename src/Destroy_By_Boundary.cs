@@ -15,7 +15,7 @@ public class Destroy_By_Boundary : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		// Objects tagged Don't_Destroyed are exempt even when touching a Boundary.
-		if(other.gameObject.tag!="Don't_Destroyed")
+		if(gameObject.tag!="Don't_Destroyed")
 		{
 			if (other.tag == "Boundary") 
 			{

@@ -869,8 +869,8 @@ public class Game_Controller : MonoBehaviour
 			foreach (AudioSource A in Temp)
 			{
 				// && binds tighter than ||, so this reads (part-played clip) or (looping and
-				// Not_Play false).
-				if(A.time < A.clip.length && A.time != 0 || A.loop == true && Not_Play == false)
+				// Not_Play false); a source with no clip has nothing part-played.
+				if(A.clip != null && A.time < A.clip.length && A.time != 0 || A.loop == true && Not_Play == false)
 				{
         			A.Play();
 				}	

@@ -86,18 +86,17 @@ public class Giant_Rabbit : MonoBehaviour {
 			{
 				if(Time.time<Time_To_Stop)
 				{
-					// Angle counts 0.5 per frame while the rotation uses deltaTime, so the tilt
-					// reached depends on frame rate.
+					// Angle counts the degrees turned, 0.5 a frame each way, so the tilt comes back to 0.
 					if(Angle<Target_Angle&&Time.timeScale!=0.0f)
 					{
-						rigidbody.transform.Rotate(Vector3.forward,Move_Direction*0.5f*Time.deltaTime*100.0f);
+						rigidbody.transform.Rotate(Vector3.forward,Move_Direction*0.5f);
 						Angle+=0.5f;
 					}
 					rigidbody.transform.Translate(Move_Direction*Vector3.left/16.0f*Time.deltaTime*100.0f);
 				}
 				else if(Angle>0&&Time.timeScale!=0.0f)
 				{
-					rigidbody.transform.Rotate(Vector3.forward,-Move_Direction*0.5f*Time.deltaTime*100.0f);
+					rigidbody.transform.Rotate(Vector3.forward,-Move_Direction*0.5f);
 					Angle-=0.5f;
 				}
 				else if(Angle<=0&&Time.timeScale!=0.0f)

@@ -13,8 +13,7 @@ public class Gift_Random_Angle : MonoBehaviour {
 		// The integer overload gives whole values from -20 to 19.
 		this.Angle = Random.Range(-20, 20);
 		
-		// The tilt is scaled by the spawn frame's deltaTime, so its size depends on frame rate.
-		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle * Time.deltaTime * 100f);
+		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle);
 	}
 	
 	

@@ -17,7 +17,7 @@ public class Move_And_Rotate : MonoBehaviour {
 	
 	void Start () 
 	{
-		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle * Time.deltaTime * 100f);
+		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle);
 		// Speed and Rotate_Factor are divisors, so a higher plan speed factor gives faster flight
 		// and turning.
 		this.Speed /= GameObject.Find("Plan_C(Clone)").GetComponent<Plan_C>().Plan_Speed_Factor;

@@ -11,7 +11,7 @@ public class Move_Diagonal : MonoBehaviour {
 	
 	void Start () 
 	{
-		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle * Time.deltaTime * 100f);
+		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle);
 		
 		// Plan_E is checked first; if neither exists, Speed keeps its inspector value.
 		if (GameObject.Find("Plan_E(Clone)"))

@@ -34,8 +34,8 @@ public class Plan_B : MonoBehaviour {
 		}
 		
 		Number_Of_Rabbits = Random.Range(15, 20);
-		// The first drop is scheduled at an absolute time scaled down by the speed factor.
-		this.Rand = Random.Range(this.Min/this.Game_Controller.Game_Speed_Factor, this.Max/this.Game_Controller.Game_Speed_Factor);
+		// The first drop comes after a delay scaled down by the speed factor.
+		this.Rand = Time.time + Random.Range(this.Min/this.Game_Controller.Game_Speed_Factor, this.Max/this.Game_Controller.Game_Speed_Factor);
 		
 		this.Plan_Speed_Factor = this.Game_Controller.Game_Speed_Factor;
 	}

@@ -44,7 +44,8 @@ public class Plan_I : MonoBehaviour {
                 Vector3 position = new Vector3(Rand_Position_X, 0, 0);    //Wektor odpowiedzialy za zmiane pozycji
                 int Random_I = Random.Range(1, 3);  //ilość różnych obiektów dla wyboru
                 // A rejected position spawns nothing and leaves Next_Create and Quantity
-                // unchanged, so another X is drawn on the next frame.
+                // unchanged, so another X is drawn on the next frame; the last spawned X is put
+                // back, so that draw is compared with it.
                 if (Mathf.Abs(Rand_Position_X - Temp_Rand_Position_X) > 3) { //Warunek sprawdzający, czy meteoryty nie będą podchodzić zbyt blisko siebie
                     if (Random_I == 1) Instantiate(Rock_1, Source.position + position, Source.localRotation);      //Tworzenie obiektu w [zmienna Source] + [zmienna position] z rotacją [zmienna Source] 
                     else if (Random_I == 2) Instantiate(Rock_2, Source.position + position, Source.localRotation);  //Tworzenie obiektu w [zmienna Source] + [zmienna position] z rotacją [zmienna Source] 
@@ -54,6 +55,7 @@ public class Plan_I : MonoBehaviour {
                     Next_Create = Time.time + Random.Range(0.1F, Rate);     //Przypisanie do Next_Create kolejnego tworzenia się obiektu
                     --Quantity;  //Zmniejszanie Quantity, żeby tworzenie obiektu sie zatrzymało po osiągnięciu zera
                 }
+                else Rand_Position_X = Temp_Rand_Position_X;
             }
         }
         else if (Game_Controller.Count == 0 && Quantity == 0)  //Sprawdzanie, czy Quantity i G_C.Count sa 0

@@ -46,7 +46,7 @@ public class Plan_L : MonoBehaviour {
                 Rand_Position_X = Random.Range(-11, 15);    //Pseudolosowa pozycja na osi X
                 Vector3 position = new Vector3(Rand_Position_X, 0, 0);    //Wektor odpowiedzialy za zmiane pozycji
                 // A rejected position consumes no Quantity and keeps Next_Create, so a new X is
-                // tried on the next frame.
+                // tried on the next frame, against the last spawned X, which is put back.
                 if (Mathf.Abs(Rand_Position_X - Temp_Rand_Position_X) > 4)     //Żeby obiekty nie tworzyły się zbyt blisko
                 {
                     Instantiate(Bubble, Source.position + position, Source.localRotation);      //Tworzenie obiektu w [zmienna Source] + [zmienna position] z rotacją [zmienna Source] 
@@ -55,6 +55,7 @@ public class Plan_L : MonoBehaviour {
                     Next_Create = Time.time + Random.Range(Rate - 0.3F, Rate);     //Przypisanie do Next_Create kolejnego tworzenia się obiektu
                     --Quantity;  //Zmniejszanie Quantity, żeby tworzenie obiektu sie zatrzymało po osiągnięciu zera
                 }
+                else Rand_Position_X = Temp_Rand_Position_X;
             }
         }
         else if (Game_Controller.Count == 0 && Quantity == 0)  //Sprawdzanie, czy Quantity i G_C.Count sa 0

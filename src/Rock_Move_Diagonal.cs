@@ -10,9 +10,7 @@ public class Rock_Move_Diagonal : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // This tilt is applied once and depends on the first frame's deltaTime, so the exact angle
-        // varies with frame rate.
-        rigidbody.transform.Rotate(Vector3.forward, -Angle * Time.deltaTime * 100);
+        rigidbody.transform.Rotate(Vector3.forward, -Angle);
 
         // If several of these waves are present, every matching factor divides Speed in turn.
         if(GameObject.Find("Plan_G(Clone)")) Speed /= GameObject.Find("Plan_G(Clone)").GetComponent<Plan_G>().Plan_Speed_Factor;

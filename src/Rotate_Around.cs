@@ -15,9 +15,7 @@ public class Rotate_Around : MonoBehaviour {
 	
 	void Start () 
 	{
-		// The initial heading is scaled by the spawn frame's deltaTime, so it varies with frame
-		// rate.
-		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle * Time.deltaTime * 100f);
+		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle);
 		// Speed and Rotate_Factor are divisors, so a higher plan speed factor gives faster flight
 		// and faster turning.
 		this.Speed /= GameObject.Find("Plan_A(Clone)").GetComponent<Plan_A>().Plan_Speed_Factor;

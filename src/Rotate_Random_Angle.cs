@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Gives a one-time random yaw of -50 to 49, scaled by the spawn frame's deltaTime.
+/// Gives a one-time random yaw of -50 to 49 degrees.
 /// </summary>
 public class Rotate_Random_Angle : MonoBehaviour {
 	
 	void Start () 
 	{
-		this.rigidbody.transform.Rotate(Vector3.up * (float)Random.Range(-50, 50) * Time.deltaTime * 100f);
+		this.rigidbody.transform.Rotate(Vector3.up * (float)Random.Range(-50, 50));
 	}
 	
 	

@@ -555,9 +555,9 @@ public class Shot_Move : MonoBehaviour {
 			else if (random == 39)
 			{
 				if (gameObject.name == "Bomb_Shot(Clone)")
-					Instantiate (Camera_Shake, other.rigidbody.position, Sheild.rigidbody.rotation);
+					Instantiate (Camera_Shake, other.rigidbody.position, Camera_Shake.rigidbody.rotation);
 				else
-					Instantiate (Camera_Shake, rigidbody.position, Sheild.rigidbody.rotation);
+					Instantiate (Camera_Shake, rigidbody.position, Camera_Shake.rigidbody.rotation);
 			}
 		}
 	}

@@ -14,7 +14,7 @@ public class Three_Ring_Move_And_Rotate : MonoBehaviour {
 	
 	void Start () 
 	{
-		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle * Time.deltaTime * 100f);
+		this.rigidbody.transform.Rotate(Vector3.forward, -this.Angle);
 		// Both are divisors, so a higher speed factor gives faster flight and a tighter spin rate.
 		this.Speed /= GameObject.Find("Plan_D(Clone)").GetComponent<Plan_D>().Plan_Speed_Factor;
 		this.Rotate_Factor /= GameObject.Find("Plan_D(Clone)").GetComponent<Plan_D>().Plan_Speed_Factor;

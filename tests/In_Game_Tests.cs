@@ -270,6 +270,8 @@ public class In_Game_Tests {
 	public void Pause_Stops_Time_Help_Pages_Wrap_Resume_And_Back_To_Menu () {
 		using (Play P = Ready()) {
 			Drop("Confused", Ahead(-8));
+			// A source kept for one-shot sounds has no clip of its own.
+			new GameObject("One_Shots").AddComponent<AudioSource>();
 			P.Run("frames 40", Pause_Button, Press, "frames 15");
 			Assert.Equal(0f, Time.timeScale);
 			Assert.False(GameObject.Find("Music_Player").GetComponent<AudioSource>().isPlaying);
@@ -292,6 +294,7 @@ public class In_Game_Tests {
 
 			P.Run(Resume_Button, Press);
 			Assert.Equal(1f, Time.timeScale);
+			Assert.False(Player.GetComponent<Player_Control>().Pause_Player);
 			Assert.True(GameObject.Find("Music_Player").GetComponent<AudioSource>().isPlaying);
 			Assert.True(GameObject.Find("Confused_Shape").GetComponent<AudioSource>().isPlaying);
 			Assert.False(Drawn(P, "Gui_Button_Resume"));
@@ -515,6 +518,54 @@ public class In_Game_Tests {
 			}
 			Assert.Equal(Lives, Controller.Lives);
 			Assert.Equal(1, Controller.Bullet_Power);
+		}
+	}
+
+	[Fact]
+	public void Camera_Shake_Ends_With_The_Camera_Where_Its_Angle_Says () {
+		using (Play P = Ready()) {
+			GameObject Camera = GameObject.FindGameObjectWithTag("MainCamera");
+			Camera_Shake Shake = Camera.GetComponent<Camera_Shake>();
+			Quaternion Rest = Camera.transform.rotation;
+			// Steps that land on the swing's ends and steps that pass them, at uneven frame times.
+			foreach (float Speed in new[] { 3f, 1.3f }) {
+				Shake.Speed = Speed;
+				Shake.Number_Of_Shake = 6;
+				Shake.Counter = 0;
+				Shake.enabled = true;
+				int Frame = 0;
+				P.Until(() => !Shake.enabled, 600, () => Time.timeScale = Frame++ % 4 == 0 ? 0.5f : 1f);
+				Time.timeScale = 1f;
+				Assert.InRange(Shake.Angle, 0f, Speed);
+				Assert.True(Rest * Quaternion.Euler(0, 0, -Shake.Angle) * Vector3.up == Camera.transform.up, "speed " + Speed);
+			}
+			Assert.Equal(0f, Shake.Angle);
+
+			// The way back may step past 0.
+			Shake.Speed = 0.75f;
+			Shake.Counter = Shake.Number_Of_Shake;
+			Shake.Angle = -1f;
+			Shake.enabled = true;
+			P.Run("frames 3");
+			Assert.False(Shake.enabled);
+		}
+	}
+
+	[Fact]
+	public void A_Wall_Takes_What_Reaches_It_Unless_Tagged_Not_To () {
+		using (Play P = Ready()) {
+			GameObject[] Bodies = new[] { "Untagged", "Don't_Destroyed" }.Select(Tag => {
+				GameObject Made = new GameObject(Tag);
+				Made.tag = Tag;
+				Made.transform.position = new Vector3(In_Game_Scene.Wall_X - 5, 0, 0);
+				Made.AddComponent<Rigidbody>().velocity = new Vector3(20, 0, 0);
+				Made.AddComponent<SphereCollider>().radius = 1f;
+				Made.AddComponent<Destroy_By_Boundary>();
+				return Made;
+			}).ToArray();
+			P.Run("frames 30");
+			Assert.False(Bodies[0]);
+			Assert.True(Bodies[1]);
 		}
 	}
 }

@@ -99,10 +99,12 @@ public class Plan_Tests {
 				foreach (string Tag in new[] { "Rabbit_TwoShot", "Rock", "Ufo", "Bubble", "Link", "Umbrella" }) {
 					Assert.Empty(GameObject.FindGameObjectsWithTag(Tag));
 				}
-				// UFOs pass above the rocket (their bullets come down); the rest come at it.
-				Assert.True(Nearest < (Movers[i - 1] == typeof(Ufo_Move_To_Left) ? 20f : 0f), Plan.name + " came " + Nearest);
+				// UFOs pass above the rocket (their bullets come down); the rest come at it, unless a
+				// firing rocket shoots them all first.
 				if (Fire) {
 					Assert.True(Controller.Score > Score, Plan.name + " shot at");
+				} else {
+					Assert.True(Nearest < (Movers[i - 1] == typeof(Ufo_Move_To_Left) ? 20f : 0f), Plan.name + " came " + Nearest);
 				}
 			}
 			Assert.Equal(0, Controller.Count);
@@ -202,6 +204,8 @@ public class Plan_Tests {
 			Assert.Contains(Enemies, E => E.transform.localScale.x > 1.5f);
 
 			Bubble_Hit Bubble = Live<Bubble_Hit>().OrderByDescending(B => B.transform.position.z).First();
+			// One made in the last frame starts (takes its size) in the next.
+			P.Run("frames 1");
 			float Scale = Bubble.transform.localScale.x;
 			int Hits = Bubble.GetComponent<Enemy_Health>().Health;
 			Shoot(Bubble.gameObject);
@@ -236,6 +240,52 @@ public class Plan_Tests {
 			}
 			Assert.True(Bullets > 0);
 			Assert.True(Carrots > 0);
+		}
+	}
+
+	[Fact]
+	public void Rocks_And_Bubbles_Come_Apart_From_The_Last_One_Made () {
+		using (Play P = In_Game()) {
+			foreach (var (Plan, Mover, Gap) in new[] { (Controller.Plan_9, typeof(Rock_Move_Diagonal), 3f), (Controller.Plan_12, typeof(Bubble_Fall_Down), 4f) }) {
+				GameObject Clone = Start_Plan(P, Plan);
+				List<float> Xs = new List<float>();
+				HashSet<UnityEngine.Object> Seen = new HashSet<UnityEngine.Object>();
+				for (int Frame = 0; Frame < 90 * 60 && Clone; Frame++) {
+					P.Run("frames 1");
+					foreach (UnityEngine.Object Made in UnityEngine.Object.FindObjectsOfType(Mover).Where(Seen.Add)) {
+						Xs.Add(((Component)Made).transform.position.x);
+					}
+				}
+				Assert.True(Xs.Count >= 30, Plan.name + " made " + Xs.Count);
+				for (int i = 1; i < Xs.Count; i++) {
+					Assert.True(Math.Abs(Xs[i] - Xs[i - 1]) > Gap, Plan.name + ": " + Xs[i - 1] + " then " + Xs[i]);
+				}
+			}
+		}
+	}
+
+	[Fact]
+	public void Movers_Turn_By_Their_Angle_Whatever_The_Frame_Time () {
+		using (Play P = In_Game()) {
+			// Their plans' clones scale the movers' speeds.
+			Start_Plan(P, Controller.Plan_1);
+			Start_Plan(P, Controller.Plan_3);
+			Start_Plan(P, Controller.Plan_4);
+			Time.timeScale = 0.01f;
+			GameObject[] Bodies = new[] { typeof(Rotate_Around), typeof(Move_And_Rotate), typeof(Three_Ring_Move_And_Rotate), typeof(Move_Diagonal), typeof(Rock_Move_Diagonal) }.Select(Type => {
+				GameObject Made = new GameObject(Type.Name);
+				Made.AddComponent<Rigidbody>();
+				new GameObject("Body").AddComponent<Animation>().transform.parent = Made.transform;
+				Component Mover = Made.AddComponent(Type);
+				Type.GetField("Angle").SetValue(Mover, 30f);
+				Type.GetField("Speed").SetValue(Mover, 1f);
+				return Made;
+			}).ToArray();
+			P.Run("frames 1");
+			Time.timeScale = 1f;
+			foreach (GameObject Made in Bodies) {
+				Assert.True((Quaternion.Euler(0, 0, -30) * Vector3.up - Made.transform.up).magnitude < 0.01f, Made.name);
+			}
 		}
 	}
 }
