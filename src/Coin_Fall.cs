@@ -14,7 +14,7 @@ public class Coin_Fall : MonoBehaviour {
 		rigidbody.transform.Rotate (Vector3.right, 90.0f);
 		rigidbody.transform.Rotate (Vector3.forward, -90.0f);
 		// Integer overload of Random.Range: tilt is a whole number from -15 to 14.
-		Angle=(int)Random.Range(-15,15);
+		Angle=Random.Range(-15,15);
 		rigidbody.transform.Rotate (Vector3.forward, Angle);
 		rigidbody.velocity = transform.up*(-1.0f)*Speed;
 	}

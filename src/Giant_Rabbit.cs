@@ -52,7 +52,7 @@ public class Giant_Rabbit : MonoBehaviour {
 				Time_To_Move=Time.time+2.0f;
 			
 				// Integer Random.Range yields 0 or 1, mapped below to -1 or 1.
-				Move_Direction=(int) Random.Range(0,2);
+				Move_Direction=Random.Range(0,2);
 			}
 		}
 		else if(In_Screen==true)
@@ -77,7 +77,7 @@ public class Giant_Rabbit : MonoBehaviour {
 				Angle=0;
 
 				// Slides for 4 or 5 whole seconds.
-				Time_To_Stop=Time.time+(int)Random.Range(4,6);
+				Time_To_Stop=Time.time+Random.Range(4,6);
 
 				gameObject.GetComponent<Giant_Move_Up_Down>().enabled=false;
 			}

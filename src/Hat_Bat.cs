@@ -66,7 +66,7 @@ public class Hat_Bat : MonoBehaviour
 			else
 			{
 				gameObject.GetComponentInChildren<Animation>().Play("Active");
-				Delay_Move=Time.time+(int)Random.Range(5,8);
+				Delay_Move=Time.time+Random.Range(5,8);
 
 				// Whole-second range: 5 to 7 seconds, of which the last four allow moving.
 				Time_To_Can_Move=Delay_Move-4.0f;

@@ -7,7 +7,7 @@ public class Rotate_Random_Angle : MonoBehaviour {
 	
 	void Start () 
 	{
-		this.rigidbody.transform.Rotate(Vector3.up * (float)Random.Range(-50, 50));
+		this.rigidbody.transform.Rotate(Vector3.up * Random.Range(-50, 50));
 	}
 	
 	
