@@ -36,10 +36,9 @@ public class Carrot_Fall : MonoBehaviour {
 	{
 		if(Time.time>Next_Carrot)
 		{
-			Vector3 Temp=rigidbody.position;
 			// Only spawns while x is inside (-21, 21); outside, the timer stays expired and
 			// retries each frame.
-			if(Temp.x>(-21.0f))
+			if(rigidbody.position.x>(-21.0f))
 			{
 				if(rigidbody.position.x<21.0f)
 				{

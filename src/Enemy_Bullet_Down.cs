@@ -37,15 +37,13 @@ public class Enemy_Bullet_Down : MonoBehaviour {
 	{
 		if(Time.time>Next_Bullet)
 		{
-			Vector3 Temp=rigidbody.position;
-			if(Temp.x>(-21.0f))
+			if(rigidbody.position.x>(-21.0f))
 			{
 				if(rigidbody.position.x<21.0f)
 				{
 					Next_Bullet=Time.time+(Rate+Rand_Shot)/Bullet_Rate;
 					// Spawns one unit toward negative z from the enemy.
-					Vector3 Tempp=new Vector3(0.0f,0.0f,-1.0f);
-					Instantiate(Bullet,rigidbody.position+Tempp,Source.rotation);
+					Instantiate(Bullet,rigidbody.position+new Vector3(0.0f,0.0f,-1.0f),Source.rotation);
 				}
 			}
 		}

@@ -38,14 +38,9 @@ public class Giant_Rabbit : MonoBehaviour {
 		{
 			rigidbody.transform.Translate(Vector3.down*Move_Speed/8.0f*Time.deltaTime*100.0f);
 
-			Vector3 temp=rigidbody.position;
 			// Entry ends once z reaches -1.
-			if(temp.z<=(-1.0f))
+			if(rigidbody.position.z<=(-1.0f))
 			{
-				Vector3 temppp=rigidbody.position;
-				Vector3 temppp2=rigidbody.position;
-				temppp.Set(temppp2.x,rigidbody.position.y,-1.0f);
-
 				In_Screen=true;
 
 				Want_To_Rotate=true;

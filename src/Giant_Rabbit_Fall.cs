@@ -21,8 +21,7 @@ public class Giant_Rabbit_Fall : MonoBehaviour {
 	{
 		if(Time.time>Next_Rabbit)
 		{
-			Vector3 Temp=rigidbody.position;
-			if(Temp.x>(-21.0f))
+			if(rigidbody.position.x>(-21.0f))
 			{
 				if(rigidbody.position.x<21.0f)
 				{

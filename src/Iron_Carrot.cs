@@ -43,8 +43,7 @@ public class Iron_Carrot : MonoBehaviour {
 
 			rigidbody.transform.Translate(Vector3.forward*Move_Speed/8.0f*Time.deltaTime*100.0f);
 
-			Vector3 temp=rigidbody.position;
-			if(temp.z<=4.0f&&In_Screen==false)
+			if(rigidbody.position.z<=4.0f&&In_Screen==false)
 			{
 				In_Screen=true;
 				Move_Speed=0;

@@ -99,7 +99,6 @@ public class Player_Control : MonoBehaviour {
 
 	void FixedUpdate () {
 		if(Can_Control){
-			float Sensitivity = GameObject.Find ("File_Reader").GetComponent<File_Read> ().Sensitivity_Value;
 			Vector3 movement = Vector3.zero;
 			movement.x = Confused_Direction * Input.acceleration.x  * GameObject.Find ("File_Reader").GetComponent<File_Read> ().Sensitivity_Value;
 			
