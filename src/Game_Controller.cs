@@ -834,7 +834,7 @@ public class Game_Controller : MonoBehaviour
 	
 	public void Pause_Game()
 	{
-		AudioSource[] Temp = FindObjectsOfType ( typeof (AudioSource) ) as AudioSource[];        
+		AudioSource[] Audio_Sources = FindObjectsOfType ( typeof (AudioSource) ) as AudioSource[];        
 		
         // Toggles pause; any time scale other than exactly 1 is treated as paused and sets it back
         // to 1.
@@ -842,7 +842,7 @@ public class Game_Controller : MonoBehaviour
         {             
 			Time.timeScale = 0.0f;
 			
-			foreach (AudioSource A in Temp)
+			foreach (AudioSource A in Audio_Sources)
 			{
         		A.Pause();		
 			}
@@ -866,7 +866,7 @@ public class Game_Controller : MonoBehaviour
         {
 			Time.timeScale = 1.0f;
 			
-			foreach (AudioSource A in Temp)
+			foreach (AudioSource A in Audio_Sources)
 			{
 				// && binds tighter than ||, so this reads (part-played clip) or (looping and
 				// Not_Play false); a source with no clip has nothing part-played.

@@ -296,7 +296,7 @@ public class Gui_Texture_Pos_Scale : MonoBehaviour{
 				GameObject.Find("Gui_Button_Confirm_Settings").gameObject.GetComponent<Gui_Texture_Pos_Scale>().enabled = false;
 				// This saves Language and Sensitivity as they stand on File_Read right now, after
 				// any Language or Sensitivity presses.
-				Check_Settings();
+				Save_Settings();
 				Can_Click = true;
 			//Change Language Button: If thisgame is in English it switches to Persian and vice versa
 			}else if(this.gameObject.name == "Gui_Button_Settings_Language"){
@@ -542,7 +542,7 @@ public class Gui_Texture_Pos_Scale : MonoBehaviour{
 		GameObject.Find(Name).gameObject.GetComponent<Gui_Fade>().Can_Fade = true;
 	}
 	//Save the current settings to the settings file
-	private void Check_Settings(){
+	private void Save_Settings(){
 		// File.WriteAllLines replaces the whole file. Line 1 is the language and line 2 is the
 		// sensitivity name, and any reader of Settings.RBO depends on this order.
 		string Path = Application.persistentDataPath + "/Settings.RBO";

@@ -52,12 +52,12 @@ public class Hat_Bat : MonoBehaviour
 				}
 				else
 				{
-					int Temp=Random.Range(1,3);
-					if(Temp==1)
+					int Rand=Random.Range(1,3);
+					if(Rand==1)
 					{
 						Move_Dir=1;
 					}
-					else if(Temp==2)
+					else if(Rand==2)
 					{
 						Move_Dir=-1;
 					}

@@ -8,7 +8,7 @@ public class Plan_B : MonoBehaviour {
 	private Game_Controller Game_Controller;
 	
 	public int Number_Of_Rabbits;
-	private float Rand;
+	private float Next_Create;
 	
 	public float Plan_Speed_Factor;
 	
@@ -35,7 +35,7 @@ public class Plan_B : MonoBehaviour {
 		
 		Number_Of_Rabbits = Random.Range(15, 20);
 		// The first drop comes after a delay scaled down by the speed factor.
-		this.Rand = Time.time + Random.Range(this.Min/this.Game_Controller.Game_Speed_Factor, this.Max/this.Game_Controller.Game_Speed_Factor);
+		this.Next_Create = Time.time + Random.Range(this.Min/this.Game_Controller.Game_Speed_Factor, this.Max/this.Game_Controller.Game_Speed_Factor);
 		
 		this.Plan_Speed_Factor = this.Game_Controller.Game_Speed_Factor;
 	}
@@ -43,7 +43,7 @@ public class Plan_B : MonoBehaviour {
 	
 	void Update () 
 	{
-		if (Time.time >= this.Rand && Number_Of_Rabbits != 0)
+		if (Time.time >= this.Next_Create && Number_Of_Rabbits != 0)
 		{
 			Vector3 Rand_Position;
 			// The integer overload gives x offsets of -13 to 12.
@@ -55,7 +55,7 @@ public class Plan_B : MonoBehaviour {
 		
 			// Later gaps use Min and Max without speed scaling, and as whole seconds from the
 			// integer overload.
-			this.Rand = Time.time + Random.Range(Min, Max);
+			this.Next_Create = Time.time + Random.Range(Min, Max);
 		}
 		
 		else if (Game_Controller.Count == 0 && Number_Of_Rabbits == 0)

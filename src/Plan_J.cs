@@ -34,8 +34,8 @@ public class Plan_J : MonoBehaviour {
             if (Time.time > Next_Create || Game_Controller.Count == 0)    //Kiedy zegar przekroczy zapisane w Next_Create
             {
                 // The integer overload yields 3 to 6, which is stored as a float.
-                float temp = Random.Range(3, 7);    //Pseudolosowy rozmiar gapy między ufami
-                Vector3 position = new Vector3(0, 0, temp);    //Wektor odpowiedzialy za zmiane pozycji
+                float Gap = Random.Range(3, 7);    //Pseudolosowy rozmiar gapy między ufami
+                Vector3 position = new Vector3(0, 0, Gap);    //Wektor odpowiedzialy za zmiane pozycji
                 Instantiate(Ufo, Source.position + position, Source.localRotation);      //Tworzenie obiektu w [zmienna Source] + [zmienna position] z rotacją [zmienna Source] 
                 // The gap is drawn from Rate minus 2/factor up to Rate, e.g. Rate 4 at factor 1
                 // gives 2 to 4 seconds. Small Rates can make the lower bound negative.

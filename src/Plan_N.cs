@@ -38,8 +38,8 @@ public class Plan_N : MonoBehaviour {
             if (Time.time > Next_Create || Game_Controller.Count == 0)    //Kiedy zegar przekroczy zapisane w Next_Create
             {
                 // The integer overload yields a Z offset of 3 to 6.
-                float temp = Random.Range(3, 7);    //Pseudolosowy rozmiar gapy między ufami
-                Vector3 position = new Vector3(0, 0, temp);    //Wektor odpowiedzialy za zmiane pozycji
+                float Gap = Random.Range(3, 7);    //Pseudolosowy rozmiar gapy między ufami
+                Vector3 position = new Vector3(0, 0, Gap);    //Wektor odpowiedzialy za zmiane pozycji
                 Instantiate(Ufo, Source.position + position, Source.localRotation);      //Tworzenie obiektu w [zmienna Source] + [zmienna position] z rotacją [zmienna Source] 
                 // The gap ranges from Rate minus 2/factor up to Rate, e.g. Rate 4 at factor 2
                 // gives 1 to 2 seconds.

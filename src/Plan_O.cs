@@ -11,7 +11,7 @@ public class Plan_O : MonoBehaviour {
     public int Min;
     public int Max;
     private Game_Controller Game_Controller;
-    private float Rand;
+    private float Next_Create;
     public float Plan_Speed_Factor;
 
 	// Use this for initialization
@@ -24,7 +24,7 @@ public class Plan_O : MonoBehaviour {
         Number_Of_Rabbits = Random.Range(20, 25);
         // The first drop comes at an absolute time between Min and Max divided by the speed
         // factor, compared against Time.time.
-        Rand = Random.Range(Min / Game_Controller.Game_Speed_Factor, Max / Game_Controller.Game_Speed_Factor);
+        Next_Create = Random.Range(Min / Game_Controller.Game_Speed_Factor, Max / Game_Controller.Game_Speed_Factor);
         // Plan_Speed_Factor is set after the first line that divides by the controller's factor,
         // so that line does not depend on it.
         Plan_Speed_Factor = Game_Controller.Game_Speed_Factor;
@@ -33,7 +33,7 @@ public class Plan_O : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // A zero Count forces a drop right away, so an empty field is never left waiting.
-        if (Time.time >= Rand || Game_Controller.Count == 0)    //Sprawdzenie, czy czas gry przkroczył pseudolosową wartość lub G_C.Count == 0
+        if (Time.time >= Next_Create || Game_Controller.Count == 0)    //Sprawdzenie, czy czas gry przkroczył pseudolosową wartość lub G_C.Count == 0
         {
             if (Number_Of_Rabbits != 0) { //Sprawdzenie, czy w obiekcie jeszcze zostały króliki, których trzeba stworzyć
                 Vector3 position = new Vector3(Random.Range(-13, 13), 0, 0);    //Wektor odpowiedzialy za zmiane pozycji
@@ -43,7 +43,7 @@ public class Plan_O : MonoBehaviour {
                 --Number_Of_Rabbits;    //Zmiejszanie ilości króliczków, które trzeba stworzyć o jeden
                 // Unlike the first delay, later pauses use the integer Range from Min to Max-1 and
                 // are not scaled by game speed.
-                Rand = Time.time + Random.Range(Min, Max);  //Obliczenie nowej pseudolosowej pauzy dla tworzenia następnego króliczka
+                Next_Create = Time.time + Random.Range(Min, Max);  //Obliczenie nowej pseudolosowej pauzy dla tworzenia następnego króliczka
                 // Returning here skips the end check on any frame that drops a rabbit.
                 return;
             }

@@ -11,7 +11,7 @@ public class Plan_P : MonoBehaviour {
     public int Min;
     public int Max;
     private Game_Controller Game_Controller;
-    private float Rand;
+    private float Next_Create;
     public float Plan_Speed_Factor;
 
 	// Use this for initialization
@@ -25,14 +25,14 @@ public class Plan_P : MonoBehaviour {
         Number_Of_Rabbits = Random.Range(4, 7);
         // The first drop happens at an absolute time between Min and Max divided by the speed
         // factor.
-        Rand = Random.Range(Min / Game_Controller.Game_Speed_Factor, Max / Game_Controller.Game_Speed_Factor);
+        Next_Create = Random.Range(Min / Game_Controller.Game_Speed_Factor, Max / Game_Controller.Game_Speed_Factor);
         Plan_Speed_Factor = Game_Controller.Game_Speed_Factor;
 	}
 	
 	// Update is called once per frame
 	void Update () {
         // A zero Count bypasses the timer and drops a rabbit at once.
-        if (Time.time >= Rand || Game_Controller.Count == 0)    //Sprawdzenie, czy czas gry przkroczył pseudolosową wartość lub G_C.Count == 0
+        if (Time.time >= Next_Create || Game_Controller.Count == 0)    //Sprawdzenie, czy czas gry przkroczył pseudolosową wartość lub G_C.Count == 0
         {
                 if (Number_Of_Rabbits != 0)
                 { //Sprawdzenie, czy w obiekcie jeszcze zostały króliki, których trzeba stworzyć
@@ -43,7 +43,7 @@ public class Plan_P : MonoBehaviour {
                     --Number_Of_Rabbits;    //Zmiejszanie ilości króliczków, które trzeba stworzyć o jeden
                     // Later pauses use the integer Range from Min to Max-1, which excludes Max and
                     // is not scaled by game speed.
-                    Rand = Time.time + Random.Range(Min, Max);  //Obliczenie nowej pseudolosowej pauzy dla tworzenia następnego króliczka
+                    Next_Create = Time.time + Random.Range(Min, Max);  //Obliczenie nowej pseudolosowej pauzy dla tworzenia następnego króliczka
                     // Returning here means the end check is skipped on any frame that drops a
                     // rabbit.
                     return;

@@ -54,16 +54,16 @@ public class Rotate_Sky_Blur : MonoBehaviour {
 		{
 			if(Instantiate_Sky)
 			{
-				// Picks a sky different from the current one; with Temp 0 or unknown, Rand keeps
-				// its old value.
-				int Temp = GameObject.FindGameObjectWithTag("GameController").GetComponent<Game_Controller>().Temp_Sky_Number;
+				// Picks a sky different from the current one; with Temp_Sky_Number 0 or unknown, Rand
+				// keeps its old value.
+				int Temp_Sky_Number = GameObject.FindGameObjectWithTag("GameController").GetComponent<Game_Controller>().Temp_Sky_Number;
 				
-				if(Temp == 1)
+				if(Temp_Sky_Number == 1)
 				{
 					Rand = Random.Range(2, 4);
 				}
 				
-				else if(Temp == 2)
+				else if(Temp_Sky_Number == 2)
 				{
 					// Range(1,3) gives 1 or 2; 2 is remapped to 3 so sky 2 is skipped.
 					Rand = Random.Range(1, 3);
@@ -79,7 +79,7 @@ public class Rotate_Sky_Blur : MonoBehaviour {
 					}
 				}
 				
-				else if(Temp == 3)
+				else if(Temp_Sky_Number == 3)
 				{
 					Rand = Random.Range(1, 3);
 				}
