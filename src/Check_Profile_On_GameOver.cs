@@ -7,7 +7,6 @@ using System.IO;
 /// </summary>
 public class Check_Profile_On_GameOver : MonoBehaviour {
 	
-	// Fields
 	public float Delay_To_Fade;
 	public float Delay_To_Go_Profile;
 	public bool Check_Fade_Time=true;

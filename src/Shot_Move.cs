@@ -126,7 +126,7 @@ public class Shot_Move : MonoBehaviour {
 					else
 						Instantiate (Ufo_Hit, rigidbody.position + v, rigidbody.rotation);
 					// The hit animation depends on whether the parent link has started falling.
-					// Line 191 sets that flag when a rabbit in the link is killed.
+					// The kill path below sets that flag when a rabbit in the link is killed.
 					if (! other.gameObject.GetComponentInParent <Link_Rabbit_Fall>().Fall_Link)
 					{
 						other.GetComponentInChildren <Animation> ().Play ("Link_Hit");
